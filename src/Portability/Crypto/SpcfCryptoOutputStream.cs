@@ -1,0 +1,38 @@
+using Intuit.Jalrato.Foundations.Portability.Io;
+
+namespace Intuit.Jalrato.Foundations.Portability.Crypto
+{
+    /// <summary>
+    /// Write-only, non-seekable stream over another stream and a cipher. Any read, peek, seek,
+    /// length or position call throws. The concrete type comes from the platform factory.
+    /// </summary>
+    public abstract class SpcfCryptoOutputStream : SpcfStream
+    {
+        public static SpcfCryptoOutputStream CreateInstance(SpcfStream stream, SpcfCipher cipher, bool encrypt)
+        {
+            return SpcfFactory.Instance.CreateCryptoOutputStream(stream, cipher, encrypt);
+        }
+
+        public override bool CanRead() { return false; }
+
+        public override bool CanWrite() { return true; }
+
+        public override bool CanSeek() { return false; }
+
+        public override byte PeekByte() { throw new SpcfInvalidOperationException(); }
+        public override long Seek(long position, SpcfSeekOriginEnum origin) { throw new SpcfInvalidOperationException(); }
+        public override byte ReadByte() { throw new SpcfInvalidOperationException(); }
+        public override int Read(byte[] buffer, int offset, int count) { throw new SpcfInvalidOperationException(); }
+
+        public override void Flush() { }
+
+        public override long Length { get { throw new SpcfInvalidOperationException(); } }
+
+        public override long Position { get { throw new SpcfInvalidOperationException(); } }
+
+        /// <summary>
+        /// Subclasses must supply Close, because Flush here does nothing.
+        /// </summary>
+        public abstract override void Close();
+    }
+}

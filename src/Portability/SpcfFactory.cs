@@ -1,6 +1,7 @@
 namespace Intuit.Jalrato.Foundations.Portability
 {
 using Intuit.Jalrato.Foundations.Portability.Collections;
+using Intuit.Jalrato.Foundations.Portability.Crypto;
 using Intuit.Jalrato.Foundations.Portability.Io;
 using Intuit.Jalrato.Foundations.Portability.Io.Zip;
 using Intuit.Jalrato.Foundations.Portability.Net;
@@ -182,6 +183,18 @@ public abstract class SpcfFactory
 	public abstract SpcfItemizableDecimal CreateItemizableDecimal(SpcfDecimal dec);
 	public abstract SpcfItem CreateItem(string description, SpcfDecimal amount);
 	public abstract SpcfTimeZone CreateLocalTimeZone();
+	#endregion
+	#region Crypto
+	public abstract SpcfCipher CreateCipher();
+	public abstract SpcfCipher CreateCipher(SpcfCryptoAlgorithmEnum algo);
+	public abstract SpcfCipher CreateCipher(SpcfCryptoAlgorithmEnum algo, SpcfCipherModeEnum mode, SpcfPaddingModeEnum padding);
+	public abstract SpcfMessageDigest CreateMessageDigest(SpcfHashAlgorithmEnum algo);
+	/// <summary>
+	/// The crypto streams read or write through the cipher over the given stream; encrypt chooses
+	/// the cipher's encryptor or decryptor.
+	/// </summary>
+	public abstract SpcfCryptoInputStream CreateCryptoInputStream(SpcfStream stream, SpcfCipher cipher, bool encrypt);
+	public abstract SpcfCryptoOutputStream CreateCryptoOutputStream(SpcfStream stream, SpcfCipher cipher, bool encrypt);
 	#endregion
 	
 	#region General

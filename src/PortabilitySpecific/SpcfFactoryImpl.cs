@@ -6,6 +6,7 @@ using System.Diagnostics.CodeAnalysis;
 
 using Intuit.Jalrato.Foundations.Portability;
 using Intuit.Jalrato.Foundations.Portability.Collections;
+using Intuit.Jalrato.Foundations.Portability.Crypto;
 using Intuit.Jalrato.Foundations.Portability.Io;
 using Intuit.Jalrato.Foundations.Portability.Io.Zip;
 using Intuit.Jalrato.Foundations.Portability.Net;
@@ -855,6 +856,42 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific
 		override public SpcfTimeZone CreateLocalTimeZone()
 		{
 			return new PortabilitySpecific.Util.SpcfTimeZoneImpl();
+		}
+
+		/// <inheritdoc/>
+		override public SpcfCipher CreateCipher()
+		{
+			return new PortabilitySpecific.Crypto.SpcfCipherImpl();
+		}
+
+		/// <inheritdoc/>
+		override public SpcfCipher CreateCipher(SpcfCryptoAlgorithmEnum algo)
+		{
+			return new PortabilitySpecific.Crypto.SpcfCipherImpl(algo);
+		}
+
+		/// <inheritdoc/>
+		override public SpcfCipher CreateCipher(SpcfCryptoAlgorithmEnum algo, SpcfCipherModeEnum mode, SpcfPaddingModeEnum padding)
+		{
+			return new PortabilitySpecific.Crypto.SpcfCipherImpl(algo, mode, padding);
+		}
+
+		/// <inheritdoc/>
+		override public SpcfMessageDigest CreateMessageDigest(SpcfHashAlgorithmEnum algo)
+		{
+			return new PortabilitySpecific.Crypto.SpcfMessageDigestImpl(algo);
+		}
+
+		/// <inheritdoc/>
+		override public SpcfCryptoInputStream CreateCryptoInputStream(SpcfStream stream, SpcfCipher cipher, Boolean encrypt)
+		{
+			return new PortabilitySpecific.Crypto.SpcfCryptoInputStreamImpl(stream, cipher, encrypt);
+		}
+
+		/// <inheritdoc/>
+		override public SpcfCryptoOutputStream CreateCryptoOutputStream(SpcfStream stream, SpcfCipher cipher, Boolean encrypt)
+		{
+			return new PortabilitySpecific.Crypto.SpcfCryptoOutputStreamImpl(stream, cipher, encrypt);
 		}
   }
 }

@@ -82,8 +82,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific
 		public override void DoSetRunningAsPlatformVersion(SpcfVersion sv)
 		{
 		    // Allows 3.0 only when the installed platform reports 3.0; setting 2.0 needs no
-		    // installed check.
-		    if(!SpcfSystem.PlatformVersion.ToString().Equals("3.0") && sv.ToString().Equals("3.0"))
+		    // installed check. The platform version is null when no framework flag is set, so it is
+		    // read through Convert.ToString, which gives "" for null.
+		    if(!Convert.ToString(SpcfSystem.PlatformVersion).Equals("3.0") && sv.ToString().Equals("3.0"))
 				throw new SpcfInvalidOperationException("Cannot set the Running As Platform Version to 3.0 while the Platform Version is not 3.0. .Net 3.0 needs to be installed in the system in order to set the Running As Platform Version to 3.0");
 
 		    // Any string other than exactly "2.0" or "3.0" is rejected, so "2.0.0" or "3" throws.

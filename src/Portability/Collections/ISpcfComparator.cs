@@ -13,3 +13,14 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
 		int Compare(object o1, object o2);
 	}
 }
+
+namespace Intuit.Jalrato.Foundations.Portability.Collections
+{
+	/// <summary>
+	/// Typed comparator, used to sort and search data; it is an IComparer so the .NET sort and
+	/// search routines take it as it is.
+	/// </summary>
+	public interface ISpcfComparator<T> : System.Collections.Generic.IComparer<T>
+	{
+	}
+}

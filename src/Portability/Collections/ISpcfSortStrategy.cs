@@ -8,6 +8,6 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
 		/// <summary>
 		/// Sorts the given list, so one strategy instance can be shared between lists.
 		/// </summary>
-		void Sort(SpcfArrayList list);
+		void Sort(SpcfList list);
 	}
 }

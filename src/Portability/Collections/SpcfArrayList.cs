@@ -34,7 +34,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
         /// SpcfCollection<MyType> list = SpcfFactory.Instance.CreateArrayList<MyType>(SpcfReflector.TYPE);
         /// </summary>
         /// <returns></returns>
-        public static SpcfArrayList<S> CreateInstance<S>(SpcfClass typeParam)
+        public static SpcfArrayList<S> CreateInstance<S>(Reflect.SpcfClass typeParam)
         {
             // The factory receives the type parameter, so the list it creates can record its
             // element type.
@@ -62,7 +62,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
         /// SpcfCollection<MyType> list = SpcfFactory.Instance.CreateArrayList<MyType>(20, SpcfReflector.TYPE);
         /// </summary>
         /// <returns></returns>
-        public static SpcfArrayList<S> CreateInstance<S>(int initialCapacity, SpcfClass typeParam)
+        public static SpcfArrayList<S> CreateInstance<S>(int initialCapacity, Reflect.SpcfClass typeParam)
         {
             return SpcfFactory.Instance.CreateArrayList<S>(initialCapacity, typeParam);
         }

@@ -45,7 +45,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
             return -1;
         }
 
-        public override int LastIndexOf(T obj)
+        public virtual int LastIndexOf(T obj)
         {
             return -1;
         }

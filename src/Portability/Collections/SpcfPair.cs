@@ -29,6 +29,14 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
             return mKey.GetHashCode();
         }
 
+        /// <summary>
+        /// Pairs order by their keys, which must be comparable.
+        /// </summary>
+        public virtual int CompareTo(object obj)
+        {
+            return ((IComparable)mKey).CompareTo(((SpcfPair<K, V>)obj).mKey);
+        }
+
         #endregion
 
         #region "SpcfPair methods"

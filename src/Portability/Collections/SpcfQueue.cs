@@ -152,7 +152,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
             object[] objectList = this.ToArray();
             for(int i = 0; i < objectList.Length; i++)
             {
-                hash = hash * HashConst + objectList[i].GetHashCode();
+                hash = hash * HashConst + (objectList[i] == null ? 0 : objectList[i].GetHashCode());
             }
 
             return hash;

@@ -66,7 +66,8 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
         }
 
         /// <summary>
-        /// Sum of element hashes, so iteration order does not change the result.
+        /// Sum of element hashes, so iteration order does not change the result; a null element
+        /// counts as 0.
         /// </summary>
         public override int GetHashCode()
         {
@@ -75,7 +76,8 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
             ISpcfIterator<T> itr = Iterator;
             while(itr.HasNext())
             {
-                hashCode += itr.Next().GetHashCode();
+                T item = itr.Next();
+                hashCode += item == null ? 0 : item.GetHashCode();
             }
 
             return hashCode;

@@ -438,8 +438,15 @@ namespace Intuit.Jalrato.Foundations.Portability.Util
 			}
 			buf.Append(c.Second);
 			buf.Append('.');
-			// The millisecond is written without padding, so 5 ms gives ".5" rather than ".005",
-			// and the fraction is therefore not of fixed width.
+			// The millisecond is zero-padded to three digits, so 5 ms gives ".005".
+			if (c.Millisecond < 100)
+			{
+				buf.Append('0');
+			}
+			if (c.Millisecond < 10)
+			{
+				buf.Append('0');
+			}
 			buf.Append(c.Millisecond);
 			buf.Append('Z');
 

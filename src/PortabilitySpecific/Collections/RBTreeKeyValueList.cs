@@ -19,30 +19,27 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
         public const bool ValueList = false;
 
         private RBTree<K, V> tree;
-        private IEnumerator<C> collectionEnum;
 
         private bool keyList;//if true-KeyList else ValueList
 
-        internal RBTreeKeyValueList(RBTree<K, V> t, IEnumerator<C> collectionEnum, bool bKeyList)
+        internal RBTreeKeyValueList(RBTree<K, V> t, bool bKeyList)
         {
             tree = t;
             keyList = bKeyList;
-            this.collectionEnum = collectionEnum;
         }
 
         /// <summary>
-        /// The same enumerator instance is reset and handed out each time, so two loops over this
-        /// view at once share one cursor.
+        /// Each call hands out a new cursor from the tree, so two loops over this view at once do
+        /// not disturb each other.
         /// </summary>
         IEnumerator<C> System.Collections.Generic.IEnumerable<C>.GetEnumerator()
         {
-            collectionEnum.Reset();
-            return collectionEnum;
+            return tree.NewEnumerator<C>(keyList);
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return collectionEnum;
+            return tree.NewEnumerator<C>(keyList);
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ using Intuit.Jalrato.Foundations.Portability.Reflect;
 using Intuit.Jalrato.Foundations.Portability.Text;
 using Intuit.Jalrato.Foundations.Portability.Numerics;
 using Intuit.Jalrato.Foundations.Portability.Threading;
-using Intuit.Jalrato.Foundations.Portability.IO;
 using Intuit.Jalrato.Foundations.Portability.Collections; 
 
 namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
@@ -47,6 +46,25 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
         protected override bool DoEquals(float[] a, float[] a2)
         {
             return DoEquals<float>(a, a2);
+        }
+
+        /// <summary>
+        /// Two null arrays are equal; otherwise both must have the same length and equal elements
+        /// pair by pair, a null element matching only a null element.
+        /// </summary>
+        protected override bool DoEquals<T>(T[] thisArray, T[] thatArray)
+        {
+            if (thisArray == thatArray)
+                return true;
+            if (thisArray == null || thatArray == null || thisArray.Length != thatArray.Length)
+                return false;
+            EqualityComparer<T> comparer = EqualityComparer<T>.Default;
+            for (int i = 0; i < thisArray.Length; i++)
+            {
+                if (!comparer.Equals(thisArray[i], thatArray[i]))
+                    return false;
+            }
+            return true;
         }
 
         /// <summary>
@@ -168,8 +186,16 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
             try
             {
                 SortArgumentSemantics(a);
-                // Sort is not stable, so equal elements may change relative order.
-                Array.Sort<T>(a, comparator);
+                // Array.Sort is not stable, so positions are sorted instead, ties broken by the
+                // original position: equal elements keep their relative order.
+                IComparer<T> order = comparator ?? (IComparer<T>)Comparer<T>.Default;
+                T[] items = (T[])a.Clone();
+                int[] positions = new int[a.Length];
+                for (int i = 0; i < positions.Length; i++)
+                    positions[i] = i;
+                Array.Sort<int>(positions, (x, y) => { int c = order.Compare(items[x], items[y]); return c != 0 ? c : x.CompareTo(y); });
+                for (int i = 0; i < positions.Length; i++)
+                    a[i] = items[positions[i]];
 
             }
             catch (System.InvalidOperationException e)

@@ -98,9 +98,19 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections {
                 this.it = it;
             }
 
+            /// <summary>
+            /// With no key at hand (the set changed after the last element was read) the change is
+            /// reported as the dictionary's own enumerator does, with InvalidOperationException.
+            /// </summary>
             public U Current
             {
-                get { return ((NullableKey<U>)it.Current.Key).Value; }
+                get
+                {
+                    NullableKey<U> key = (NullableKey<U>)it.Current.Key;
+                    if (key == null)
+                        throw new InvalidOperationException("The set was modified after the enumerator was created.");
+                    return key.Value;
+                }
             }
 
             public void Dispose()
@@ -110,7 +120,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections {
 
             object System.Collections.IEnumerator.Current
             {
-                get { return ((NullableKey<U>)it.Current.Key).Value; }
+                get { return Current; }
             }
 
             public bool MoveNext()

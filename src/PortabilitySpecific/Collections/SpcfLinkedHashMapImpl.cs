@@ -115,6 +115,77 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections {
         #region PUBLIC METHODS
 
         /// <summary>
+        /// Associate a value with a key.  A new key goes to the end of the order; a key already
+        /// in the map keeps its place and only its value is replaced.
+        /// <semantics>
+        ///     <require>key != null</require>
+        ///     <assure>ContainsKey(key)</assure>
+        /// </semantics>
+        /// </summary>
+        /// <param name="key">The key to associate with the new value.</param>
+        /// <param name="val">The value to add to the map.</param>
+        /// <returns>The previous value associated with <c>key</c>, or
+        ///     <c>null</c> if there was no mapping for <c>key</c>.</returns>
+        public override V Add(K key, V val)
+        {
+            bool present = mHashMap.ContainsKey(key);
+            V retVal = mHashMap.Add(key, val);
+            LinkedListNode<K> keyNode;
+            LinkedListNode<V> valueNode;
+            if (present && FindNodes(key, out keyNode, out valueNode))
+            {
+                valueNode.Value = val;
+            }
+            else
+            {
+                mKeyList.AddLast(key);
+                mValueList.AddLast(val);
+            }
+            return retVal;
+        }
+
+        /// <summary>
+        /// Removes a Key-Value pair from the map, and its place in the order.
+        /// <semantics>
+        /// 	<require>key != null</require>
+        /// 	<assure>!ContainsKey(key)</assure>
+        /// </semantics>
+        /// </summary>
+        /// <param name="key">Key mapping to Value we wish to delete.</param>
+        /// <returns>The value associated with the key, or <c>null</c> if
+        ///     there was no mapping for the key.</returns>
+        public override V Remove(K key)
+        {
+            bool present = mHashMap.ContainsKey(key);
+            V retVal = mHashMap.Remove(key);
+            LinkedListNode<K> keyNode;
+            LinkedListNode<V> valueNode;
+            if (present && FindNodes(key, out keyNode, out valueNode))
+            {
+                mKeyList.Remove(keyNode);
+                mValueList.Remove(valueNode);
+            }
+            return retVal;
+        }
+
+        /// <summary>
+        /// Walks the two order lists in step to the position of key.
+        /// </summary>
+        private bool FindNodes(K key, out LinkedListNode<K> keyNode, out LinkedListNode<V> valueNode)
+        {
+            keyNode = mKeyList.First;
+            valueNode = mValueList.First;
+            while (keyNode != null && valueNode != null)
+            {
+                if (EqualityComparer<K>.Default.Equals(keyNode.Value, key))
+                    return true;
+                keyNode = keyNode.Next;
+                valueNode = valueNode.Next;
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Calls <code>Add(key,val)</code> for all key-value pairs
         /// stored in the specified <code>SpcfMap</code>.
         /// 

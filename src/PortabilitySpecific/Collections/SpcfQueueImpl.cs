@@ -194,9 +194,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // This is the reference hash of the inner queue, so two queues with equal contents
-            // usually hash differently.
-            return mThirdPartyQueue.GetHashCode();
+            // The base hash is built from the items in order, so queues that are Equal hash alike.
+            return base.GetHashCode();
         }
 
         /// <summary>

@@ -105,8 +105,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
                 // List() returns fully qualified file paths.
                 string[] files = Directory.GetFileSystemEntries(fullPath);
 
-                // Need to return just the file part after the path.
-                int offset = fullPath.Length + 1;
+                // Need to return just the file part after the path and its separator; a root
+                // path already ends in the separator.
+                int offset = fullPath.Length + (fullPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? 0 : 1);
                 for (int i = 0; i < files.Length; i++)
                 {
                     files[i] = files[i].Substring(offset);

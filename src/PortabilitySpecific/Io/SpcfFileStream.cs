@@ -186,13 +186,11 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
             {
                 Exception resEx;
                 // A sharing violation has no exception type of its own, so it is told apart by its
-                // message text; the lowered stack trace is checked together with the message.
-                String stckTrace = ioex.Message + ioex.StackTrace.ToLower();
+                // HResult, which carries the sharing-violation code on Windows and on Mono.
                 // The lock case applies only when no stream was created, that is, when the open
                 // itself was refused.
                 if (mFileStream == null &&
-                    stckTrace.Contains("process cannot access the file") &&
-                    stckTrace.Contains("another process"))
+                    ioex.HResult == unchecked((int)0x80070020))
                 {
                     resEx = new SpcfFileLockException(ioex);                    
                 }

@@ -125,12 +125,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
             catch (IOException ioex)
             {
                 Exception resEx;
-                // Sharing violations are found by their message text, as in the stream class,
+                // Sharing violations are found by their HResult, as in the stream class,
                 // because they have no type of their own.
-                String stckTrace = ioex.Message + ioex.StackTrace.ToLower();
                 if (mStreamReader == null &&
-                    stckTrace.Contains("process cannot access the file") &&
-                    stckTrace.Contains("another process"))
+                    ioex.HResult == unchecked((int)0x80070020))
                 {
                     resEx = new SpcfFileLockException(ioex);
                 }

@@ -93,8 +93,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
         }
 
         /// <summary>
-        /// Returns the number of bytes actually read, which may be fewer than count and is 0 at end
-        /// of stream.
+        /// Returns the number of bytes actually read, which may be fewer than count and is -1 at
+        /// end of stream, as in the other library streams.
         /// </summary>
         public override int Read(byte[] buffer, int offset, int count)
         {
@@ -109,7 +109,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
 
             try
             {
-                return stream.Read(buffer, offset, count);
+                int lRead = stream.Read(buffer, offset, count);
+                return (lRead == 0 && count > 0) ? -1 : lRead;
             }
             catch (System.ArgumentNullException e)
             {

@@ -80,12 +80,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
 			{ 
                 Exception ex;
 				// check for locking exceptions and wrap them with the right exception
-				string stacktrace = io_ex.Message + io_ex.StackTrace.ToLower();
 				// A sharing violation arrives as a plain IOException, so it is recognised by its
-				// message wording. Any other wording falls through to SpcfIOException.
+				// HResult. Any other code falls through to SpcfIOException.
 				if (this.mStreamWriter == null && 
-					stacktrace.Contains("process cannot access the file") &&
-					stacktrace.Contains("another process"))
+					io_ex.HResult == unchecked((int)0x80070020))
 				{
 					ex = new Intuit.Jalrato.Foundations.Portability.Io.SpcfFileLockException(io_ex);
 				}

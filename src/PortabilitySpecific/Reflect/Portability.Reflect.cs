@@ -138,7 +138,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
         	commonTypeMap.Add("java.lang.Character", "System.Char");
         	commonTypeMap.Add("java.lang.Boolean", "System.Boolean");
         	commonTypeMap.Add("java.lang.Exception", "System.Exception");
-            commonTypeMap.Add("java.lang.Object", "System.object");
+            commonTypeMap.Add("java.lang.Object", "System.Object");
             commonTypeMap.Add("java.lang.Throwable", "System.Exception");
             commonTypeMap.Add("java.lang.Class", "System.Type");
         	commonTypeMap.Add("java.lang.ArithmeticException", "System.ArithmeticException");
@@ -158,7 +158,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
         	commonTypeMap.Add("System.Char", "System.Char");
         	commonTypeMap.Add("System.Boolean", "System.Boolean");
         	commonTypeMap.Add("System.Exception", "System.Exception");
-            commonTypeMap.Add("System.object", "System.object");
+            commonTypeMap.Add("System.Object", "System.Object");
             commonTypeMap.Add("System.Type", "System.Type");
         	commonTypeMap.Add("System.ArithmeticException", "System.ArithmeticException");
         	commonTypeMap.Add("System.NullReferenceException", "System.NullReferenceException");

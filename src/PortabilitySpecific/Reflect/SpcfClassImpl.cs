@@ -237,10 +237,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                     assemblyNameInUse = assemblyNameInUse.Substring(0, assemblyNameInUse.Length - 4);
                 }
 
-                // The first attempt builds an assembly-qualified name from the library string as
-                // passed, so a ".dll" suffix stays in the assembly part here.
+                // The first attempt builds an assembly-qualified name from the library name
+                // without its ".dll" suffix.
                 string assemblyFullName =
-                    Assembly.CreateQualifiedName(library, indicatedClassName);
+                    Assembly.CreateQualifiedName(assemblyNameInUse, indicatedClassName);
                 type = Type.GetType(assemblyFullName);
                 // A null result falls through to the explicit assembly load below instead of
                 // failing.
@@ -1024,8 +1024,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             }
             else if (mEncapsulatedType.Equals(typeof(char)))
             {
-                // The default character is the digit '0', not the null character.
-                char val = '0';
+                char val = '\0';
                 return val;
             }
 

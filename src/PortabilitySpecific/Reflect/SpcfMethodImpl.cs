@@ -403,8 +403,9 @@ namespace  Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
 				string propName = Name.Substring(4 );
 				Intuit.Jalrato.Foundations.Portability.Reflect.SpcfClass declaringClass = DeclaringClass;
 				// A get_ or set_ method is counted as an accessor only if the declaring class
-				// reports a property with that name.
-				if (declaringClass.GetProperty(propName) != null)
+				// reports a public property with that name; HasProperty answers false rather than
+				// throwing when there is none.
+				if (declaringClass.HasProperty(propName, false))
 					return true;
 			}
 			return false;

@@ -94,9 +94,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             }
             catch (ArgumentException e) 
             {
-                // The missing-getter case is recognised only by the message text, so a localized
-                // or reworded framework message falls through to the illegal-argument branch.
-                if(e.Message.Contains("Property Get method was not found")) 
+                // The missing-getter case is recognised only by the message text, the .NET
+                // Framework's or Mono's, so a localized or reworded message falls through to the
+                // illegal-argument branch.
+                if(e.Message.Contains("Property Get method was not found") || e.Message.Contains("Get Method not found")) 
                 {
                     throw new SpcfClassNoSuchMethodException(e);
                 }
@@ -125,10 +126,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             }
             catch (ArgumentException e)
             {
-                // The setter text differs from the getter text above; both must match the
-                // framework message exactly or a missing setter is reported as an illegal
+                // The setter text differs from the getter text above; one of the .NET Framework
+                // or Mono messages must match or a missing setter is reported as an illegal
                 // argument.
-                if (e.Message.Contains("Property set method not found"))
+                if (e.Message.Contains("Property set method not found") || e.Message.Contains("Set Method not found"))
                 {
                     throw new SpcfClassNoSuchMethodException(e);
                 }

@@ -426,6 +426,12 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                 // Only SpcfCalendarImpl instances are accepted; any other SpcfCalendar fails the
                 // cast and is rethrown as SpcfClassCastException.
                 DateTime dateTime = ((SpcfCalendarImpl) date).ToSpecific();
+                // ISO 8601 and RFC 1123 label the time as UTC (Z or GMT), so a local calendar is
+                // converted to UTC first.
+                if (mUserPattern == "s" || mUserPattern == "S" || mUserPattern == "r" || mUserPattern == "R")
+                {
+                    dateTime = dateTime.ToUniversalTime();
+                }
                 // Any "fff" run is replaced by literal millisecond digits before formatting, so
                 // the .NET formatter never sees "fff".
                 string millisecondsStr = FormatMillisecondsPattern(mCompiledPattern, dateTime);               
@@ -673,9 +679,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                 {
                     try
                     {                        
-                        // Drops the final 'Z' and reads the digits as an integer, so ".5Z" gives 5
-                        // ms rather than 500; any parse error marks the text invalid.
-                        milliseconds = int.Parse(millisecondsText.Remove(millisecondsText.Length - 1));
+                        // Drops the final 'Z' and reads the digits as a fraction of a second,
+                        // padded or cut to three digits, so ".5Z" gives 500 ms; any parse error
+                        // marks the text invalid.
+                        milliseconds = int.Parse((millisecondsText.Remove(millisecondsText.Length - 1) + "00").Substring(0, 3));
                         // The fraction is cut from the text passed back by reference so ParseExact
                         // sees only the 19-character form.
                         dateTimeText = dateTimeText.Substring(0, decimalIndex);

@@ -169,8 +169,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
             {
                 c = pattern[index];
 
-                // Only the first character of the currency, percent, group and decimal symbols is
-                // compared, so multi-character symbols are matched by their first character alone.
+                // Only the first character of the currency and percent symbols is compared, so
+                // multi-character symbols are matched by their first character alone.
                 if (char.IsLetter(c) || c == ')' || c == '(' || c == mLocale.NumberFormat.CurrencySymbol[0])
                 {
                     // good character, do nothing as these are ok
@@ -241,7 +241,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                                      "' contains 0s after the #s in the Numeric fractional format");
                     }
                 }
-                else if (c == mLocale.NumberFormat.NumberGroupSeparator[0])
+                else if (c == ',')
                 {
                     // Consecutive separators are rejected because haveComma is cleared only by a
                     // digit character or the decimal point.
@@ -258,7 +258,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                     }
                     haveComma = true;
                 }
-                else if (c == mLocale.NumberFormat.NumberDecimalSeparator[0])
+                else if (c == '.')
                 {
                     if (havePoint)
                     {

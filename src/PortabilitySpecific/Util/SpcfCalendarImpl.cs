@@ -350,8 +350,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
 			{
 				SpcfCalendarImpl o = (SpcfCalendarImpl)((object)calendar);
 				DateTime oDT = o.ToSpecific();
-				// Raw DateTime comparison uses ticks alone, without converting either side to UTC.
-				return GetEncapsulatedDateTime() > oDT;
+				// Both sides are converted to UTC, as CompareTo does, so the instants are compared.
+				return GetEncapsulatedDateTime().ToUniversalTime() > oDT.ToUniversalTime();
 			}
 			else
 			{
@@ -366,7 +366,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
 			{
 				SpcfCalendarImpl o = (SpcfCalendarImpl)((object)calendar);
 				DateTime oDT = o.ToSpecific();
-				return GetEncapsulatedDateTime() < oDT;
+				return GetEncapsulatedDateTime().ToUniversalTime() < oDT.ToUniversalTime();
 			}
 			else
 			{
@@ -595,9 +595,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
 		private void AssertLocalTimeZone(SpcfTimeZone zone)
 		{
 			SpcfParamValidator.CheckIsNotNull(zone, "zone");
-			// This is a reference comparison, so only the shared LocalTimeZone instance is
-			// accepted.
-			if (zone != SpcfTimeZone.LocalTimeZone)
+			// Zones are compared by their names, so any zone created for the local host zone is
+			// accepted, not only the shared LocalTimeZone instance.
+			if (zone.StandardName != SpcfTimeZone.LocalTimeZone.StandardName
+				|| zone.DaylightName != SpcfTimeZone.LocalTimeZone.DaylightName)
 			{
 				throw new SpcfIllegalArgumentException("Currently only local time-zone is supported.");
 			}

@@ -2,6 +2,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
 {
     using System;
     using Intuit.Jalrato.Foundations.Portability;
+    using Intuit.Jalrato.Foundations.Portability.Numerics;
     using Intuit.Jalrato.Foundations.Portability.Util;
 
     /// <summary>

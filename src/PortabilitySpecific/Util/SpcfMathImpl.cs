@@ -303,8 +303,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
         }
 
         /// <summary>
-        /// Only NaN and values at or above the long range are special-cased; everything else goes
-        /// to Math.Round, which rounds halves to even (2.5 gives 2), not up as Java does.
+        /// NaN and values outside the long range are special-cased; everything else is rounded
+        /// half up as Java does (2.5 gives 3, -2.5 gives -2), not to even as Math.Round does.
         /// </summary>
         protected override long GetRound(double a)
         {
@@ -313,7 +313,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
             //   - If the argument is positive infinity or any value greater
             //     than or equal to the value of Long.MAX_VALUE, the
             //     result is equal to the value of Long.MAX_VALUE.
-            // All other values are rounded with Math.Round().
+            //   - If the argument is negative infinity or any value less
+            //     than or equal to the value of Long.MIN_VALUE, the
+            //     result is equal to the value of Long.MIN_VALUE.
+            // All other values are rounded to the closest long, halves up.
 
             if (Double.IsNaN(a))
             {
@@ -327,9 +330,14 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
                 return Int64.MaxValue;
             }
 
-            // Values below Int64.MinValue are not clamped, so this cast has no defined result for
-            // them.
-            return (Int64)Math.Round(a);
+            if (Double.IsNegativeInfinity(a) || a <= -9.223372036854776e18)
+            {
+                return Int64.MinValue;
+            }
+
+            // a - floor(a) is exact, so no half is lost to a rounded a + 0.5.
+            double floor = Math.Floor(a);
+            return (Int64)floor + (a - floor >= 0.5 ? 1 : 0);
         }
 
         protected override double GetSin(double a) { return Math.Sin(a); }

@@ -62,7 +62,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Text.RegularExpressions
                          throw new SpcfPatternSyntaxException("Unbalanced brackets count");
                      }
 
-                     // Possessive quantifiers are "?+", "*+", "++" and "}+", so a '+' only matters
+                     // Possessive quantifiers are "?+", "*+", "++" and "{n,m}+", so a '+' only matters
                      // if an unescaped quantifier precedes it; "a\\*+" is not possessive.
                      if(inputRegex[i] == '+' && !SpcfRegexUtil.IsEscaped(inputRegex, c, i))
                      {
@@ -77,8 +77,19 @@ namespace Intuit.Jalrato.Foundations.Portability.Text.RegularExpressions
                                   case '?':
                                   case '+':
                                   case '*':
+                                      priorUnMeta = SpcfRegexUtil.IsEscaped(inputRegex, cprior, i - 1);
+                                      break;
                                   case '}':
                                       priorUnMeta = SpcfRegexUtil.IsEscaped(inputRegex, cprior, i - 1);
+                                      // Only a {n,m} repetition is a quantifier; the braces of
+                                      // "\p{Alpha}" or "\p{Lu}" are not.
+                                      if (!priorUnMeta)
+                                      {
+                                          int openIdx = SpcfRegexUtil.FindOpeningBracketIdx(inputRegex, '{', i - 1);
+                                          string braces = inputRegex.Substring(openIdx + 1, i - 2 - openIdx);
+                                          priorUnMeta = braces.Length == 0 || braces[0] == ','
+                                              || braces.Trim("0123456789,".ToCharArray()).Length != 0;
+                                      }
                                       break;
                                   default:
                                       priorUnMeta = true;

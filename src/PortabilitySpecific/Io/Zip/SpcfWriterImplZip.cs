@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Checksums;
-using Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip;
+using ICSharpCode.SharpZipLib.Checksum;
+using ICSharpCode.SharpZipLib.Zip;
 using Intuit.Jalrato.Foundations.Portability.Io.Zip;
 using Intuit.Jalrato.Foundations.Portability.Collections;
 using Intuit.Jalrato.Foundations.PortabilitySpecific.Collections;
@@ -18,11 +18,11 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
     /// </summary>
     public class SpcfCRC32Impl : Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfCRC32
     {
-        private Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Checksums.Crc32 mPlatformSpecific;
+        private ICSharpCode.SharpZipLib.Checksum.Crc32 mPlatformSpecific;
 
         public SpcfCRC32Impl()
         {
-            this.mPlatformSpecific = new Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Checksums.Crc32();
+            this.mPlatformSpecific = new ICSharpCode.SharpZipLib.Checksum.Crc32();
         }        
 
         public override long Value
@@ -51,9 +51,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
 
             try
             {
-                this.mPlatformSpecific.Update(buffer, off, len);
+                this.mPlatformSpecific.Update(new ArraySegment<byte>(buffer, off, len));
             }
-            catch (ArgumentOutOfRangeException orEx) { throw new Intuit.Jalrato.Foundations.Portability.SpcfIndexOutOfBoundsException(orEx); }
+            catch (ArgumentException orEx) { throw new Intuit.Jalrato.Foundations.Portability.SpcfIndexOutOfBoundsException(orEx); }
         }
 
         public override void Update(int bval)
@@ -68,7 +68,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
     /// </summary>
     public class SpcfZipEntryImpl : Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfZipEntry
     {
-        private Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipEntry mPlatformSpecific;
+        private ICSharpCode.SharpZipLib.Zip.ZipEntry mPlatformSpecific;
 
         public SpcfZipEntryImpl(string zipEntryName)
         {
@@ -83,7 +83,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
 
             try
             {
-                this.mPlatformSpecific = new Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipEntry(zipEntryName);
+                this.mPlatformSpecific = new ICSharpCode.SharpZipLib.Zip.ZipEntry(zipEntryName);
             }
             catch (ArgumentOutOfRangeException e)
             {
@@ -97,11 +97,11 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
 
             // The argument must be a SpcfZipEntryImpl; any other SpcfZipEntry subtype fails the
             // cast.
-            this.mPlatformSpecific = new Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipEntry(((Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.SpcfZipEntryImpl)(zipEntry)).ToSpecific());
+            this.mPlatformSpecific = new ICSharpCode.SharpZipLib.Zip.ZipEntry(((Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.SpcfZipEntryImpl)(zipEntry)).ToSpecific());
         }
 
 
-        internal SpcfZipEntryImpl(Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipEntry zipEntry)
+        internal SpcfZipEntryImpl(ICSharpCode.SharpZipLib.Zip.ZipEntry zipEntry)
         {
             Intuit.Jalrato.Foundations.Portability.SpcfParamValidator.CheckIsNotNull(zipEntry, "zipEntry");
             
@@ -228,11 +228,11 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
                 // Unknown, so that value cannot be written back.
                 Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfCompressionMethod spcfCompressionMethod = Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfCompressionMethod.Unknown;
 
-                    if (this.mPlatformSpecific.CompressionMethod == Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.CompressionMethod.Stored)
+                    if (this.mPlatformSpecific.CompressionMethod == ICSharpCode.SharpZipLib.Zip.CompressionMethod.Stored)
                     {
                         return Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfCompressionMethod.Stored;
                     }
-                    else if (this.mPlatformSpecific.CompressionMethod == Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.CompressionMethod.Deflated)
+                    else if (this.mPlatformSpecific.CompressionMethod == ICSharpCode.SharpZipLib.Zip.CompressionMethod.Deflated)
                     {
                         return Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfCompressionMethod.Deflated;
                     }
@@ -247,11 +247,11 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
                 
                     if (value == Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfCompressionMethod.Stored)
                     {
-                        this.mPlatformSpecific.CompressionMethod = Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.CompressionMethod.Stored;
+                        this.mPlatformSpecific.CompressionMethod = ICSharpCode.SharpZipLib.Zip.CompressionMethod.Stored;
                     }
                     else if (value == Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfCompressionMethod.Deflated)
                     {
-                        this.mPlatformSpecific.CompressionMethod = Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.CompressionMethod.Deflated;
+                        this.mPlatformSpecific.CompressionMethod = ICSharpCode.SharpZipLib.Zip.CompressionMethod.Deflated;
                     }
                     else
                     {
@@ -280,7 +280,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
             }
         }
 
-        public Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipEntry ToSpecific()
+        public ICSharpCode.SharpZipLib.Zip.ZipEntry ToSpecific()
         {
             return this.mPlatformSpecific;
         }
@@ -295,7 +295,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
     /// </summary>
     public class SpcfZipFileImpl : Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfZipFile
     {
-        private Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipFile mPlatformSpecific;
+        private ICSharpCode.SharpZipLib.Zip.ZipFile mPlatformSpecific;
 
         /// <summary>
         /// Mode 1: the archive file is kept after Close.
@@ -323,7 +323,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
 
             try
             {
-                this.mPlatformSpecific = new Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipFile(name);
+                this.mPlatformSpecific = new ICSharpCode.SharpZipLib.Zip.ZipFile(name);
             }
             catch(ZipException ze){ throw new Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfZipException(ze); }
             catch (IOException ioe) { throw new Intuit.Jalrato.Foundations.Portability.Io.SpcfIOException(ioe); }
@@ -343,7 +343,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
             {
                 try
                 {
-                    Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipFile zipfile = new Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipFile(file.Path);
+                    ICSharpCode.SharpZipLib.Zip.ZipFile zipfile = new ICSharpCode.SharpZipLib.Zip.ZipFile(file.Path);
                     this.mPlatformSpecific = zipfile;
                     this.mMode = mode;
                 }
@@ -367,7 +367,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
             Intuit.Jalrato.Foundations.Portability.SpcfParamValidator.CheckIsNotNull(name, "name");
             
             Intuit.Jalrato.Foundations.Portability.Io.Zip.SpcfZipEntry zipEntry = null;
-            Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipEntry ze = null;
+            ICSharpCode.SharpZipLib.Zip.ZipEntry ze = null;
             try
             {
                 ze = this.mPlatformSpecific.GetEntry(name);
@@ -454,7 +454,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
             }
         }
 
-        public Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipFile ToSpecific()
+        public ICSharpCode.SharpZipLib.Zip.ZipFile ToSpecific()
         {
             return this.mPlatformSpecific;
         }
@@ -504,7 +504,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
             { 
               // Every read builds a new wrapper. Two reads of Current give distinct objects over
               // the same entry.
-              return new SpcfZipEntryImpl((Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip.ThirdParty.Zip.ZipEntry)mEnumerator.Current);
+              return new SpcfZipEntryImpl((ICSharpCode.SharpZipLib.Zip.ZipEntry)mEnumerator.Current);
 
             }
 

@@ -52,8 +52,6 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text.RegularExpressions
 
         private String GetPosixClassValue(String posixClass, int posixClassStartIdx)
         {
-            // An unrecognized name leaves this null, so the result becomes "[]" outside a class
-            // and empty inside one.
             String rangeValue = null;
 
 	        // Not worrying about Unicode categories - only normal POSIX classes
@@ -113,6 +111,11 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text.RegularExpressions
             else if (posixClass == "Space") 
             {
                 rangeValue = " \\t\\n\\x0B\\f\\r";
+            }
+            else
+            {
+                // Not a POSIX class, e.g. the .NET block \p{IsThai}: left for the engine.
+                return "\\p{" + posixClass + "}";
             }
 
             // if the occurence of the character class is inside estblished brackets (ie [a-z\p{Digit}_])

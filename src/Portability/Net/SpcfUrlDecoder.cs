@@ -2,9 +2,9 @@ using Intuit.Jalrato.Foundations.Portability.Text;
 
 namespace Intuit.Jalrato.Foundations.Portability.Net
 {
-    public abstract class SpcfURLDecoder
+    public abstract class SpcfUrlDecoder
     {
-        private static SpcfURLDecoder sInstance;
+        private static SpcfUrlDecoder sInstance;
 
         public static string Decode(string encodedText)
         {
@@ -30,9 +30,9 @@ namespace Intuit.Jalrato.Foundations.Portability.Net
         /// <summary>
         /// The platform factory creates the decoder once, when the type is first used.
         /// </summary>
-        static SpcfURLDecoder()
+        static SpcfUrlDecoder()
         {
-            sInstance = SpcfFactory.Instance.CreateURLDecoder();
+            sInstance = SpcfFactory.Instance.CreateUrlDecoder();
         }
     }
 }

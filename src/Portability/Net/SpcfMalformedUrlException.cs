@@ -4,11 +4,11 @@ using System.Runtime.Serialization;
 namespace Intuit.Jalrato.Foundations.Portability.Net
 {
     /**
-     * The Exception class for all SpcfMalformedURLExceptions.
+     * The Exception class for all SpcfMalformedUrlExceptions.
      */
 
     [Serializable()]
-    public class SpcfMalformedURLException : SpcfPortabilityModuleException
+    public class SpcfMalformedUrlException : SpcfPortabilityModuleException
     {
         private const long serialVersionUID = 4882933733275380411L;
         private static String sMessage;
@@ -16,7 +16,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Net
         /**
          * Constructor required for serializable
          */
-        public SpcfMalformedURLException( SerializationInfo info, StreamingContext context )
+        public SpcfMalformedUrlException( SerializationInfo info, StreamingContext context )
             : base( info, context )
         {
         }
@@ -38,7 +38,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Net
         /// Runs before any instance constructor, so sMessage already holds the MalformedUrl
         /// catalogue text when the parameterless and id-only constructors hand it to the base.
         /// </summary>
-        static SpcfMalformedURLException()
+        static SpcfMalformedUrlException()
         {
             SpcfPortabilityErrorEnum errorEnum = SpcfPortabilityErrorEnum.MalformedUrl;
             sMessage = GetDefaultMessage( errorEnum.Id );
@@ -48,44 +48,44 @@ namespace Intuit.Jalrato.Foundations.Portability.Net
         /// Uses the catalogue default. The constructors that take a message use the caller's text
         /// instead.
         /// </summary>
-        public SpcfMalformedURLException()
+        public SpcfMalformedUrlException()
             : base( sMessage )
         {
         }
 
-        public SpcfMalformedURLException( String message )
+        public SpcfMalformedUrlException( String message )
             : base( message )
         {
         }
 
-        public SpcfMalformedURLException( String message, Exception e )
+        public SpcfMalformedUrlException( String message, Exception e )
             : base( message, e )
         {
         }
 
-        public SpcfMalformedURLException( Exception e )
+        public SpcfMalformedUrlException( Exception e )
             : base( e )
         {
         }
 
 
         /** Main constructors */
-        public SpcfMalformedURLException( int applicationId, int architectureId, int moduleId )
+        public SpcfMalformedUrlException( int applicationId, int architectureId, int moduleId )
             : base( sMessage, applicationId, architectureId, moduleId )
         {
         }
 
-        public SpcfMalformedURLException( String message, int applicationId, int architectureId, int moduleId )
+        public SpcfMalformedUrlException( String message, int applicationId, int architectureId, int moduleId )
             : base( message, applicationId, architectureId, moduleId )
         {
         }
 
-        public SpcfMalformedURLException( String message, Exception e, int applicationId, int architectureId, int moduleId )
+        public SpcfMalformedUrlException( String message, Exception e, int applicationId, int architectureId, int moduleId )
             : base( message, e, applicationId, architectureId, moduleId )
         {
         }
 
-        public SpcfMalformedURLException( Exception e, int applicationId, int architectureId, int moduleId )
+        public SpcfMalformedUrlException( Exception e, int applicationId, int architectureId, int moduleId )
             : base( e, applicationId, architectureId, moduleId )
         {
         }

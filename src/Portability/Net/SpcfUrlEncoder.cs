@@ -2,9 +2,9 @@ using Intuit.Jalrato.Foundations.Portability.Text;
 
 namespace Intuit.Jalrato.Foundations.Portability.Net
 {
-    public abstract class SpcfURLEncoder
+    public abstract class SpcfUrlEncoder
     {
-        private static SpcfURLEncoder sInstance;
+        private static SpcfUrlEncoder sInstance;
 
         public static string Encode(string text)
         {
@@ -22,9 +22,9 @@ namespace Intuit.Jalrato.Foundations.Portability.Net
         /// The static constructor asks the platform factory for the encoder once, before the first
         /// Encode call. If that fails, every later use of this type fails.
         /// </summary>
-        static SpcfURLEncoder()
+        static SpcfUrlEncoder()
         {
-            sInstance = SpcfFactory.Instance.CreateURLEncoder();
+            sInstance = SpcfFactory.Instance.CreateUrlEncoder();
         }
     }
 }

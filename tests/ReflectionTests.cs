@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using Intuit.Jalrato.Foundations.Portability;
+using Intuit.Jalrato.Foundations.Portability.Reflect;
+using Xunit;
+
+namespace Portability.Tests
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class ReflMarkAttribute : Attribute
+    {
+    }
+
+    /// <summary>The class reflected by the tests below.</summary>
+    [ReflMark]
+    public class ReflSample
+    {
+        public int Count;
+
+        public string Label { get; set; }
+
+        public string WriteOnly { set { Label = value; } }
+
+        public string ReadOnly { get { return Label; } }
+
+        public ReflSample() { Label = "none"; }
+
+        public ReflSample(string label, int count) { Label = label; Count = count; }
+
+        public string Describe(string prefix) { return prefix + Label + Count; }
+
+        public int get_Shadow() { return 1; }
+
+        public static int Twice(int n) { return 2 * n; }
+
+        public static string Echo(object o) { return "echo:" + o; }
+    }
+
+    public class ReflectionTests
+    {
+        [Fact]
+        public void ReflectsMembersOfTestClass()
+        {
+            SpcfClass c = SpcfFactory.Instance.CreateClass(typeof(ReflSample));
+            object plain = c.GetConstructor(Type.EmptyTypes).Invoke(new object[0]);
+            object full = c.GetConstructor(new[] { typeof(string), typeof(int) }).Invoke(new object[] { "ab", 3 });
+            Assert.Equal("x:ab3", c.GetMethod("Describe", new[] { typeof(string) }).Invoke(full, new object[] { "x:" }));
+
+            SpcfField f = c.GetField("Count");
+            f.SetValue(plain, 7);
+            Assert.Equal(7, f.GetValue(plain));
+            SpcfProperty p = c.GetProperty("Label");
+            Assert.Equal("none", p.GetValue(plain, null));
+            p.SetValue(plain, "set");
+            Assert.Equal("set", ((ReflSample)plain).Label);
+
+            Assert.NotNull(c.GetAnnotation(typeof(ReflMarkAttribute)));
+            Assert.True(SpcfFactory.Instance.CreateClassFromInstance(full).IsAnnotationPresent(typeof(ReflMarkAttribute)));
+            Assert.Throws<SpcfClassNoSuchMethodException>(() => c.GetMethod("Missing", Type.EmptyTypes));
+        }
+
+        [Fact]
+        public void FindsTypeCreatesInstanceAndInvokesStaticByName()
+        {
+            // A library given with its ".dll" suffix is found under its assembly name.
+            Type t = SpcfClass.GetType("Portability.Tests.dll", "Portability.Tests.ReflSample");
+            Assert.Equal(typeof(ReflSample), t);
+            string portable = SpcfClass.CreateInstance(t).PortableRepresentation();
+            Assert.Equal(typeof(ReflSample), SpcfClass.GetSpcfType(portable).EncapsulatedType);
+            Assert.IsType<ReflSample>(SpcfClass.CreateInstanceFromName("Portability.Tests", "Portability.Tests.ReflSample"));
+            Assert.Equal(10, SpcfClass.InvokeMethod(typeof(ReflSample), "Twice", new object[] { 5 }));
+            Assert.Throws<SpcfInvalidTypeStringException>(() => SpcfClass.GetSpcfType("no type here"));
+        }
+
+        [Fact]
+        public void ReportsGenericArrayAndAssignability()
+        {
+            SpcfClass list = SpcfClass.CreateInstance(typeof(Dictionary<string, int>));
+            Assert.True(list.IsGenericType());
+            Assert.Equal(typeof(int), list.SpcfTypeParameters[1].EncapsulatedType);
+            SpcfClass arr = SpcfClass.CreateInstance(typeof(long[,]));
+            Assert.True(arr.IsArray());
+            Assert.Equal(2, arr.ArrayRank);
+            Assert.Equal(typeof(long), arr.ElementType.EncapsulatedType);
+            Assert.True(SpcfClass.CreateInstance(typeof(object)).IsAssignableFrom(SpcfClass.CreateInstance(typeof(string))));
+            Assert.False(SpcfClass.CreateInstance(typeof(string)).IsAssignableFrom(SpcfClass.CreateInstance(typeof(object))));
+        }
+
+        [Fact]
+        public void CreatesAssemblyFullName()
+        {
+            string name = SpcfClass.CreateAssemblyFullName("Other.Lib", typeof(ReflSample));
+            Assert.StartsWith("Other.Lib, Version=" + typeof(ReflSample).Assembly.GetName().Version, name);
+        }
+
+        [Fact]
+        public void TranslatesJavaTypeAndMethodNames()
+        {
+            Assert.Equal("System.String", SpcfPortabilityResolver.TranslateTypeFullName("java.lang.String"));
+            Assert.Equal("System.Int32[][]", SpcfPortabilityResolver.TranslateTypeFullName("[[Ljava.lang.Integer;"));
+            Assert.Equal("System.Exception[]", SpcfPortabilityResolver.TranslateTypeFullName("java.lang.Throwable[]"));
+            Assert.Equal("Example.Util.Widget", SpcfPortabilityResolver.TranslateTypeFullName("com.example.util.Widget"));
+            Assert.Equal("int[]", SpcfPortabilityResolver.TranslateTypeFullName("int[]"));
+            Assert.Equal("ToString", SpcfPortabilityResolver.TranslateMethodName("toString"));
+            Assert.Throws<SpcfArgumentNullException>(() => SpcfPortabilityResolver.TranslateTypeFullName(null));
+        }
+
+        [Fact]
+        public void JavaObjectParameterIsResolved()
+        {
+            Assert.Equal("System.Object", SpcfPortabilityResolver.TranslateTypeFullName("java.lang.Object"));
+            Assert.Equal("echo:x", SpcfClass.InvokeMethod("Portability.Tests", "Portability.Tests.ReflSample",
+                "echo", new object[] { "x" }, new[] { "java.lang.Object" }, true));
+        }
+
+        [Fact]
+        public void IsPropertyAccessorAnswersFalseWithoutProperty()
+        {
+            SpcfClass c = SpcfClass.CreateInstance(typeof(ReflSample));
+            Assert.False(c.GetMethod("get_Shadow", Type.EmptyTypes).IsPropertyAccessor());
+            Assert.True(c.GetMethod("get_Label", Type.EmptyTypes).IsPropertyAccessor());
+        }
+
+        [Fact]
+        public void CharDefaultIsNullCharacter()
+        {
+            Assert.Equal('\0', SpcfClass.CreateInstance(typeof(char)).CreateInstanceOfEncapsulatedClass(null, Type.EmptyTypes));
+        }
+
+        [Fact]
+        public void MissingAccessorRaisesNoSuchMethod()
+        {
+            SpcfClass c = SpcfClass.CreateInstance(typeof(ReflSample));
+            ReflSample o = new ReflSample();
+            Assert.Throws<SpcfClassNoSuchMethodException>(() => c.GetProperty("WriteOnly").GetValue(o, null));
+            Assert.Throws<SpcfClassNoSuchMethodException>(() => c.GetProperty("ReadOnly").SetValue(o, "v"));
+        }
+    }
+}

@@ -137,20 +137,6 @@ namespace Portability.Tests
 		}
 
 		[Fact]
-		public void BeforeAfter_CompareInstantsAcrossZones()
-		{
-			// Tells only where the local zone is not UTC: a local calendar's wall-clock ticks then
-			// differ from a UTC calendar's at the same instant.
-			SpcfCalendar utc = SpcfCalendar.CreateInstance(2020, 6, 1, 12, 0, 0, 0);
-			SpcfCalendar localLater = SpcfCalendar.CreateInstance(utc.TimeInMilliseconds + 1, SpcfTimeZone.LocalTimeZone);
-			SpcfCalendar utcLatest = SpcfCalendar.CreateInstance(utc.TimeInMilliseconds + 2);
-			Assert.True(utc.Before(localLater));
-			Assert.True(localLater.After(utc));
-			Assert.True(localLater.Before(utcLatest));
-			Assert.True(utcLatest.After(localLater));
-		}
-
-		[Fact]
 		public void Calendar_AcceptsLocalZoneFromFactory()
 		{
 			SpcfTimeZone zone = SpcfFactory.Instance.CreateLocalTimeZone();
@@ -166,6 +152,33 @@ namespace Portability.Tests
 			Assert.Equal(0L, SpcfMath.Round(0.49999999999999994));
 			Assert.Equal(Int64.MinValue, SpcfMath.Round(-1e19));
 			Assert.Equal(Int64.MinValue, SpcfMath.Round(Double.NegativeInfinity));
+		}
+	}
+	/// <summary>Runs with the local zone set away from UTC, beside the other tests that change it.</summary>
+	[Collection("TextRegexTests")]
+	public class CalendarLocalZoneTests
+	{
+		[Fact]
+		public void BeforeAfter_CompareInstantsAcrossZones()
+		{
+			string oldTz = Environment.GetEnvironmentVariable("TZ");
+			try
+			{
+				Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+				TimeZoneInfo.ClearCachedData();
+				SpcfCalendar utc = SpcfCalendar.CreateInstance(2020, 6, 1, 12, 0, 0, 0);
+				SpcfCalendar localLater = SpcfCalendar.CreateInstance(utc.TimeInMilliseconds + 1, SpcfTimeZone.LocalTimeZone);
+				SpcfCalendar utcLatest = SpcfCalendar.CreateInstance(utc.TimeInMilliseconds + 2);
+				Assert.True(utc.Before(localLater));
+				Assert.True(localLater.After(utc));
+				Assert.True(localLater.Before(utcLatest));
+				Assert.True(utcLatest.After(localLater));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("TZ", oldTz);
+				TimeZoneInfo.ClearCachedData();
+			}
 		}
 	}
 }

@@ -54,10 +54,6 @@ namespace Intuit.Jalrato.Foundations.Portability.Security
 			{
 				return GenerateKey(password, salt, iterationCount, keySize, Prf);
 			}
-			catch (SpcfSecurityException)
-			{
-				throw;
-			}
 			catch (Exception e)
 			{
 				throw Fail(SpcfPortabilityErrorEnum.DERIVED_KEY_ERROR, e);

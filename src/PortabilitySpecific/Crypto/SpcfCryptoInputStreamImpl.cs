@@ -37,7 +37,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw new SpcfCryptoException(e.Message, e, 0, 0, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR.Id : SpcfPortabilityErrorEnum.DECRYPTION_ERROR.Id);
+                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
             }
         }
 
@@ -53,7 +53,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw new SpcfCryptoException(e.Message, e, 0, 0, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR.Id : SpcfPortabilityErrorEnum.DECRYPTION_ERROR.Id);
+                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
             }
             if (value == -1)
             {
@@ -70,7 +70,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw new SpcfCryptoException(e.Message, e, 0, 0, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR.Id : SpcfPortabilityErrorEnum.DECRYPTION_ERROR.Id);
+                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
             }
         }
     }

@@ -32,7 +32,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw new SpcfCryptoException(e.Message, e, 0, 0, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR.Id : SpcfPortabilityErrorEnum.DECRYPTION_ERROR.Id);
+                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
             }
         }
 
@@ -45,7 +45,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw new SpcfCryptoException(e.Message, e, 0, 0, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR.Id : SpcfPortabilityErrorEnum.DECRYPTION_ERROR.Id);
+                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
             }
         }
 
@@ -57,7 +57,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw new SpcfCryptoException(e.Message, e, 0, 0, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR.Id : SpcfPortabilityErrorEnum.DECRYPTION_ERROR.Id);
+                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
             }
         }
     }

@@ -35,7 +35,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             else
             {
-                throw new SpcfCryptoException("Unsupported hash algorithm.", 0, 0, SpcfPortabilityErrorEnum.HASH_ALGORITHM_ERROR.Id);
+                throw SpcfCipherImpl.Fail("Unsupported hash algorithm.", null, SpcfPortabilityErrorEnum.HASH_ALGORITHM_ERROR);
             }
         }
 

@@ -37,7 +37,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
+                throw SpcfCipherImpl.TransformFailure(e, mEncrypt);
             }
         }
 
@@ -53,7 +53,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
+                throw SpcfCipherImpl.TransformFailure(e, mEncrypt);
             }
             if (value == -1)
             {
@@ -70,7 +70,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
+                throw SpcfCipherImpl.TransformFailure(e, mEncrypt);
             }
         }
     }

@@ -32,7 +32,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
+                throw SpcfCipherImpl.TransformFailure(e, mEncrypt);
             }
         }
 
@@ -45,7 +45,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
+                throw SpcfCipherImpl.TransformFailure(e, mEncrypt);
             }
         }
 
@@ -57,7 +57,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             }
             catch (CryptographicException e)
             {
-                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
+                throw SpcfCipherImpl.TransformFailure(e, mEncrypt);
             }
         }
     }

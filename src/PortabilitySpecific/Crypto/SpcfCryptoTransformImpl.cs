@@ -33,7 +33,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Crypto
             {
                 // A wrong key or damaged data on decrypt shows up here as bad padding; input that
                 // is not a whole number of blocks without padding fails either way.
-                throw SpcfCipherImpl.Fail(e.Message, e, mEncrypt ? SpcfPortabilityErrorEnum.ENCRYPTION_ERROR : SpcfPortabilityErrorEnum.DECRYPTION_ERROR);
+                throw SpcfCipherImpl.TransformFailure(e, mEncrypt);
             }
         }
     }

@@ -187,7 +187,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Threading
 			if ((thread.ThreadState & System.Threading.ThreadState.Unstarted) == 0)
 			{
 				// A thread runs only once, as in Java.
-				throw new SpcfIllegalStateException(SpcfPortabilityModuleException.GetDefaultMessage(SpcfPortabilityErrorEnum.ThreadStateError.Id));
+				throw ThreadError(SpcfPortabilityErrorEnum.ThreadStateError, null);
 			}
 			thread.Start();
 		}
@@ -197,7 +197,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Threading
 			SpcfParamValidator.CheckIsNotNull(runnableObject, "runnableObject");
 			if (mThread != null && (mThread.ThreadState & System.Threading.ThreadState.Unstarted) == 0)
 			{
-				throw new SpcfIllegalStateException(SpcfPortabilityModuleException.GetDefaultMessage(SpcfPortabilityErrorEnum.ThreadStateError.Id));
+				throw ThreadError(SpcfPortabilityErrorEnum.ThreadStateError, null);
 			}
 			mRunnable = runnableObject;
 			mThread = CreateSystemThread();
@@ -227,11 +227,11 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Threading
 			catch (ThreadStateException e)
 			{
 				// Joining a thread that was never started.
-				throw new SpcfIllegalStateException(SpcfPortabilityModuleException.GetDefaultMessage(SpcfPortabilityErrorEnum.ThreadStateError.Id), e);
+				throw ThreadError(SpcfPortabilityErrorEnum.ThreadStateError, e);
 			}
 			catch (ThreadInterruptedException e)
 			{
-				throw new SpcfIllegalStateException(SpcfPortabilityModuleException.GetDefaultMessage(SpcfPortabilityErrorEnum.ThreadInterruptedError.Id), e);
+				throw ThreadError(SpcfPortabilityErrorEnum.ThreadInterruptedError, e);
 			}
 		}
 
@@ -243,7 +243,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Threading
 			}
 			catch (ThreadInterruptedException e)
 			{
-				throw new SpcfIllegalStateException(SpcfPortabilityModuleException.GetDefaultMessage(SpcfPortabilityErrorEnum.ThreadInterruptedError.Id), e);
+				throw ThreadError(SpcfPortabilityErrorEnum.ThreadInterruptedError, e);
 			}
 		}
 
@@ -293,11 +293,21 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Threading
 			}
 		}
 
+		/// <summary>
+		/// The misuse exception, with the default message of the thread error id and the cause if
+		/// any.
+		/// </summary>
+		private static SpcfIllegalStateException ThreadError(SpcfPortabilityErrorEnum error, Exception cause)
+		{
+			string message = SpcfPortabilityModuleException.GetDefaultMessage(error.Id);
+			return (cause == null) ? new SpcfIllegalStateException(message) : new SpcfIllegalStateException(message, cause);
+		}
+
 		private Thread GetSystemThread()
 		{
 			if (mThread == null)
 			{
-				throw new SpcfIllegalStateException(SpcfPortabilityModuleException.GetDefaultMessage(SpcfPortabilityErrorEnum.ThreadStateError.Id));
+				throw ThreadError(SpcfPortabilityErrorEnum.ThreadStateError, null);
 			}
 			return mThread;
 		}

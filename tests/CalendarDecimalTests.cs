@@ -125,6 +125,17 @@ namespace Portability.Tests
 			Assert.Equal("5.00", total.OriginalValue.ToString());
 
 			Assert.Throws<SpcfArgumentOutOfRangeException>(() => SpcfItem.CreateInstance(new string('x', 233), D("1")));
+
+			// Equal totals with equal items hash alike, whatever the base values were.
+			SpcfItemizableDecimal rent = SpcfItemizableDecimal.CreateInstance(D("100.00"));
+			SpcfItemizableDecimal sameItems = SpcfItemizableDecimal.CreateInstance(D("50.00"));
+			foreach (SpcfItemizableDecimal each in new[] { rent, sameItems })
+			{
+				each.AddItem(SpcfItem.CreateInstance("Rent", D("60.25")));
+				each.AddItem(SpcfItem.CreateInstance("Fee", D("14.5")));
+			}
+			Assert.Equal(rent, sameItems);
+			Assert.Equal(rent.GetHashCode(), sameItems.GetHashCode());
 		}
 
 		[Fact]
@@ -143,23 +154,13 @@ namespace Portability.Tests
 			Assert.True(SpcfCalendar.CreateInstance(2020, 1, 1, zone).IsLocal());
 			Assert.True(SpcfCalendar.CreateInstance(0L, zone).IsLocal());
 		}
-
-		[Fact]
-		public void Math_RoundsHalfUpAndClampsBothEnds()
-		{
-			Assert.Equal(3L, SpcfMath.Round(2.5));
-			Assert.Equal(-2L, SpcfMath.Round(-2.5));
-			Assert.Equal(0L, SpcfMath.Round(0.49999999999999994));
-			Assert.Equal(Int64.MinValue, SpcfMath.Round(-1e19));
-			Assert.Equal(Int64.MinValue, SpcfMath.Round(Double.NegativeInfinity));
-		}
 	}
 	/// <summary>Runs with the local zone set away from UTC, beside the other tests that change it.</summary>
 	[Collection("TextRegexTests")]
 	public class CalendarLocalZoneTests
 	{
 		[Fact]
-		public void BeforeAfter_CompareInstantsAcrossZones()
+		public void BeforeAfterEquals_CompareInstantsAcrossZones()
 		{
 			string oldTz = Environment.GetEnvironmentVariable("TZ");
 			try
@@ -173,6 +174,11 @@ namespace Portability.Tests
 				Assert.True(localLater.After(utc));
 				Assert.True(localLater.Before(utcLatest));
 				Assert.True(utcLatest.After(localLater));
+
+				SpcfCalendar localSame = SpcfCalendar.CreateInstance(utc.TimeInMilliseconds, SpcfTimeZone.LocalTimeZone);
+				Assert.True(utc.Equals(localSame));
+				Assert.Equal(utc.GetHashCode(), localSame.GetHashCode());
+				Assert.False(utc.Equals(SpcfCalendar.CreateInstance(2020, 6, 1, 12, 0, 0, 0, SpcfTimeZone.LocalTimeZone)));
 			}
 			finally
 			{

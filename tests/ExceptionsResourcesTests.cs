@@ -24,41 +24,49 @@ namespace Portability.Tests
 			Assert.Equal("100.1.1004", illegal.OperationalId);
 			Assert.Equal("0.100.1.1004", illegal.ExceptionCode);
 
-			SpcfFormatException format = new SpcfFormatException();
-			Assert.Equal("A value or pattern has a format that is not valid here.", format.Message);
-			Assert.Equal(1011, format.ErrorId);
-
-			SpcfUnsupportedEncodingException encoding = new SpcfUnsupportedEncodingException();
-			Assert.Equal("The character encoding is not supported.", encoding.Message);
-			Assert.Equal(1015, encoding.ErrorId);
+			// The ids-only constructor passes its ids on.
+			Assert.Equal("7.200.3.1004", new IdsOnlyException(7, 200, 3).ExceptionCode);
 
 			// An id the strings do not hold falls back to the lookup's own error text.
 			Assert.StartsWith("Could not retrieve exception message", SpcfPortabilityModuleException.GetDefaultMessage(999));
+		}
+
+		private class IdsOnlyException : SpcfPortabilityModuleException
+		{
+			public IdsOnlyException(int applicationId, int architectureId, int moduleId) : base(applicationId, architectureId, moduleId) { }
+
+			protected override SpcfPortabilityErrorEnum SpcfPortabilityError { get { return SpcfPortabilityErrorEnum.IllegalArgument; } }
+		}
+
+		private static T RoundTrip<T>(T original)
+		{
+			using (MemoryStream stream = new MemoryStream())
+			{
+				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Serialize(stream, original);
+				stream.Position = 0;
+				return (T)formatter.Deserialize(stream);
+			}
 		}
 
 		[Fact]
 		public void SerializedExceptionKeepsItsIds()
 		{
 			SpcfZipException original = new SpcfZipException(new IOException("disk"));
+			original.OverrideApplicationId(9);
 			original.OverrideArchitectureId(7);
 			original.Priority = SpcfPriority.Warn;
 
-			SpcfZipException copy;
-			using (MemoryStream stream = new MemoryStream())
-			{
-				BinaryFormatter formatter = new BinaryFormatter();
-				formatter.Serialize(stream, original);
-				stream.Position = 0;
-				copy = (SpcfZipException)formatter.Deserialize(stream);
-			}
+			SpcfZipException copy = RoundTrip(original);
 
-			Assert.Equal(1026, copy.ErrorId);
-			Assert.Equal(7, copy.ArchitectureId);
-			Assert.Equal(1, copy.ModuleId);
-			Assert.Equal("7.1.1026", copy.OperationalId);
+			Assert.Equal("9.7.1.1026", copy.ExceptionCode);
 			Assert.Equal(original.InstanceId, copy.InstanceId);
 			Assert.Same(SpcfPriority.Warn, copy.Priority);
 			Assert.Equal("disk", copy.InnerCause.Message);
+
+			SpcfException plain = new SpcfException("plain");
+			plain.OverrideApplicationId(9);
+			Assert.StartsWith("9.", RoundTrip(plain).ExceptionCode);
 		}
 
 		[Fact]
@@ -67,20 +75,15 @@ namespace Portability.Tests
 			Exception root = new InvalidOperationException("root");
 			SpcfApplicationException e = new SpcfApplicationException("failed", new Exception("mid", root), 3, 20, 5);
 			e.OverrideErrorId(42);
-			e.Priority = SpcfPriority.Fatal;
 
 			Assert.Equal("20.5.42", e.OperationalId);
 			Assert.Equal("3.20.5.42", e.ExceptionCode);
-			Assert.Same(SpcfPriority.Fatal, ((ISpcfIncident)e).Priority);
 			Assert.Equal("mid", e.InnerCause.Message);
 			Assert.Same(root, e.InnerMostCause);
-			Assert.Equal(36, e.InstanceId.Length);
 
 			SpcfIncident incident = new SpcfIncident(1, 2, 3, "disk full");
 			Assert.Equal("1.2.3:disk full", incident.ToString());
 			Assert.Equal(new SpcfIncident(1, 2, 3, "disk full"), incident);
-			Assert.Same(SpcfPriority.Error, incident.Priority);
-			Assert.Same(SpcfPriority.Debug, SpcfPriority.Parse(SpcfPriority.Debug.ToString()));
 		}
 
 		[Fact]

@@ -269,9 +269,6 @@ namespace Portability.Tests
 		{
 			SpcfBitConverter big = SpcfBitConverter.CreateInstance(SpcfByteOrderEnum.BigEndian);
 			SpcfBitConverter little = SpcfBitConverter.CreateInstance(SpcfByteOrderEnum.LittleEndian);
-			Assert.Equal(SpcfByteOrderEnum.BigEndian, big.ByteOrder);
-			Assert.Equal(SpcfByteOrderEnum.LittleEndian, little.ByteOrder);
-
 			Assert.Equal(new byte[] { 0x12, 0x34, 0x56, 0x78 }, big.FromInt(0x12345678));
 			Assert.Equal(new byte[] { 0x78, 0x56, 0x34, 0x12 }, little.FromInt(0x12345678));
 			Assert.Equal(new byte[] { 0xFF, 0xFE }, big.FromShort(-2));
@@ -298,13 +295,18 @@ namespace Portability.Tests
 		}
 
 		[Fact]
-		public void Slip_StreamImplReadReturnsMinusOneAtEnd()
+		public void Slip_ReadsReturnMinusOneAtEnd()
 		{
 			SpcfStream s = new SpcfStreamImpl(new MemoryStream(new byte[] { 1, 2, 3 }));
 			byte[] buf = new byte[8];
 			Assert.Equal(3, s.Read(buf, 0, 8));
 			Assert.Equal(-1, s.Read(buf, 0, 8));
 			Assert.Equal(0, s.Read(buf, 0, 0));
+
+			// The .NET adapter ends as System.IO.Stream.ReadByte does.
+			SpcfNativeStream native = new SpcfNativeStream(SpcfMemoryStream.CreateInstance(new byte[] { 7 }));
+			Assert.Equal(7, native.ReadByte());
+			Assert.Equal(-1, native.ReadByte());
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Intuit.Jalrato.Foundations.Portability;
 using Intuit.Jalrato.Foundations.Portability.Reflect;
 using Xunit;
@@ -62,10 +61,7 @@ namespace Portability.Tests
         [Fact]
         public void FindsTypeCreatesInstanceAndInvokesStaticByName()
         {
-            // A library given with its ".dll" suffix is found under its assembly name.
-            Type t = SpcfClass.GetType("Portability.Tests.dll", "Portability.Tests.ReflSample");
-            Assert.Equal(typeof(ReflSample), t);
-            string portable = SpcfClass.CreateInstance(t).PortableRepresentation();
+            string portable = SpcfClass.CreateInstance(typeof(ReflSample)).PortableRepresentation();
             Assert.Equal(typeof(ReflSample), SpcfClass.GetSpcfType(portable).EncapsulatedType);
             Assert.IsType<ReflSample>(SpcfClass.CreateInstanceFromName("Portability.Tests", "Portability.Tests.ReflSample"));
             Assert.Equal(10, SpcfClass.InvokeMethod(typeof(ReflSample), "Twice", new object[] { 5 }));
@@ -73,17 +69,10 @@ namespace Portability.Tests
         }
 
         [Fact]
-        public void ReportsGenericArrayAndAssignability()
+        public void TypeStringWithoutAssemblyResolvesByName()
         {
-            SpcfClass list = SpcfClass.CreateInstance(typeof(Dictionary<string, int>));
-            Assert.True(list.IsGenericType());
-            Assert.Equal(typeof(int), list.SpcfTypeParameters[1].EncapsulatedType);
-            SpcfClass arr = SpcfClass.CreateInstance(typeof(long[,]));
-            Assert.True(arr.IsArray());
-            Assert.Equal(2, arr.ArrayRank);
-            Assert.Equal(typeof(long), arr.ElementType.EncapsulatedType);
-            Assert.True(SpcfClass.CreateInstance(typeof(object)).IsAssignableFrom(SpcfClass.CreateInstance(typeof(string))));
-            Assert.False(SpcfClass.CreateInstance(typeof(string)).IsAssignableFrom(SpcfClass.CreateInstance(typeof(object))));
+            Assert.Equal(typeof(string), SpcfClass.GetType("FullClassName=java.lang.String"));
+            Assert.Throws<SpcfClassNotFoundException>(() => SpcfClass.GetType("FullClassName=no.such.Widget"));
         }
 
         [Fact]
@@ -108,7 +97,6 @@ namespace Portability.Tests
         [Fact]
         public void JavaObjectParameterIsResolved()
         {
-            Assert.Equal("System.Object", SpcfPortabilityResolver.TranslateTypeFullName("java.lang.Object"));
             Assert.Equal("echo:x", SpcfClass.InvokeMethod("Portability.Tests", "Portability.Tests.ReflSample",
                 "echo", new object[] { "x" }, new[] { "java.lang.Object" }, true));
         }

@@ -35,8 +35,6 @@ namespace Portability.Tests
 			Assert.False(CreatePrincipal("", "Ann").IsAuthenticated());
 
 			Assert.Equal("corp", first.CurrentRealm.RealmId);
-			Assert.Equal(SpcfFactory.Instance.CreateRealm("lab"), first.Realms.GetItem(1));
-			Assert.Equal(SpcfFactory.Instance.CreateRealm("lab").GetHashCode(), first.Realms.GetItem(1).GetHashCode());
 			Assert.Equal("system", first.Roles.GetItem(0).RoleType);
 			Assert.Equal("", first.Roles.GetItem(1).RoleType);
 

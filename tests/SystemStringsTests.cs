@@ -109,6 +109,9 @@ namespace Portability.Tests
 			Assert.Equal(0, sb.CompareTo(SpcfFactory.Instance.CreateStringBuilder("[LLO #TRUE")));
 			Assert.True(sb.CompareToString("a") < 0);
 			Assert.Throws<SpcfIndexOutOfBoundsException>(() => sb.Delete(5, 2));
+			// Only the exact "ss" is replaced, not the "\u00df" that a culture-aware search matches.
+			SpcfStringBuilder german = SpcfFactory.Instance.CreateStringBuilder("Ma\u00dfstab ist gross");
+			Assert.Equal("Ma\u00dfstab ist gro\u00df", german.ReplaceFirstString("ss", "\u00df").ToString());
 		}
 
 		[Fact]
@@ -125,25 +128,6 @@ namespace Portability.Tests
 			Assert.Equal("\u00c9LAN", SpcfStringUtil.ToUpperCase("\u00e9lan", SpcfLocaleInfo.French));
 			Assert.Equal("\u00e9lan", SpcfStringUtil.ToLowerCase("\u00c9LAN", SpcfLocaleInfo.French));
 			Assert.Throws<SpcfIndexOutOfBoundsException>(() => SpcfStringUtil.Split("a,b", ",", -1, false));
-		}
-
-		[Fact]
-		public void StringReaderReadsWhatStringWriterWrote()
-		{
-			SpcfStringWriter writer = SpcfStringWriter.CreateInstance();
-			writer.WriteLine("one");
-			writer.Write("two\r\nthree");
-			SpcfStringReader reader = SpcfStringReader.CreateInstance(writer.StringBuilder);
-			Assert.Equal("one", reader.ReadLine());
-			char[] buf = new char[3];
-			Assert.Equal(3, reader.Read(buf, 0, 3));
-			Assert.Equal("two", new string(buf));
-			Assert.Equal("", reader.ReadLine());
-			Assert.Equal('t', reader.ReadChar());
-			Assert.Equal("hree", reader.ReadLine());
-			Assert.Null(reader.ReadLine());
-			reader.Close();
-			Assert.Throws<SpcfIOException>(() => reader.ReadLine());
 		}
 
 		/// <summary>

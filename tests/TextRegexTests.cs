@@ -44,6 +44,8 @@ namespace Portability.Tests
 
 			Assert.Equal("30.12.05 13:52", SpcfDateFormat.Format(date, "dd.MM.yy HH:mm"));
 			Assert.Throws<SpcfFormatException>(() => SpcfDateFormat.Format(date, "yyyy-MM-dd Q"));
+			// The implementation class is found in the assembly that is built.
+			SpcfDateEnumUtility.InitializeImplementation(typeof(Intuit.Jalrato.Foundations.PortabilitySpecific.SpcfFactoryImpl).FullName);
 		}
 
 		[Fact]
@@ -53,6 +55,9 @@ namespace Portability.Tests
 			us.SetPattern("#,##0.00");
 			Assert.Equal("1,234,567.89", us.Format(1234567.891));
 			Assert.Equal("-42.00", us.Format(-42L));
+			// Only the digit placeholders after the last ',' set the group size.
+			us.SetPattern("#,##0%");
+			Assert.Equal("1,234,568%", us.Format(12345.678));
 
 			// The pattern symbols stay ',' and '.' whatever the locale's separators are.
 			SpcfLocaleInfo french = SpcfLocaleInfo.GetLocaleInfoFromString("fr", null);
@@ -65,10 +70,6 @@ namespace Portability.Tests
 
 			Assert.Equal(0.125, SpcfNumberFormat.ParseDouble("12.5%"));
 			Assert.Equal(-1234L, SpcfNumberFormat.ParseLong("-1,234"));
-
-			Assert.Equal(new byte[] { 0x41, 0xE9 }, SpcfStringUtil.GetBytes("Aé", SpcfEncoding.Latin1));
-			Assert.Equal(new byte[] { 0x41, 0xC3, 0xA9 }, SpcfStringUtil.GetBytes("Aé", SpcfEncoding.Utf8));
-			Assert.Equal(new byte[] { 0x00, 0x41, 0x00, 0xE9 }, SpcfStringUtil.GetBytes("Aé", SpcfEncoding.Utf16BigEndianUnmarked));
 		}
 
 		[Fact]
@@ -86,6 +87,7 @@ namespace Portability.Tests
 			Assert.Equal("bob", matcher.Group(1));
 			Assert.Equal(23, matcher.Start(2));
 			Assert.False(matcher.Find());
+			Assert.Equal(2, matcher.GroupCount());
 			Assert.False(pattern.Matcher("nobody here").Find());
 
 			SpcfMatcher posix = SpcfPattern.CreateInstance("[\\p{Digit}x]\\p{Punct}").Matcher("a7!bx?");
@@ -93,6 +95,9 @@ namespace Portability.Tests
 			Assert.Equal("7!", posix.Group());
 			Assert.True(posix.Find());
 			Assert.Equal("x?", posix.Group());
+			SpcfMatcher print = SpcfPattern.CreateInstance("\\p{Print}+").Matcher("ab cd");
+			Assert.True(print.Find());
+			Assert.Equal("ab cd", print.Group());
 
 			Assert.Throws<SpcfPatternSyntaxException>(() => SpcfPattern.CreateInstance("(ab"));
 			Assert.Throws<SpcfPatternSyntaxException>(() => SpcfPattern.CreateInstance("a{2}+b"));

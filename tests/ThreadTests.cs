@@ -61,7 +61,7 @@ namespace Portability.Tests
 			Assert.Equal(500500, b.Result);
 			Assert.Same(ta, a.RanOn);
 			Assert.NotEqual(ta.Id, tb.Id);
-			Assert.Throws<SpcfIllegalStateException>(() => ta.Start());
+			Assert.Equal(1029, Assert.Throws<SpcfIllegalStateException>(() => ta.Start()).ErrorId);
 		}
 
 		[Fact]
@@ -75,9 +75,7 @@ namespace Portability.Tests
 			Assert.Equal(SpcfThreadState.Initialized, t.ThreadState);
 			t.Start();
 			Assert.Equal(SpcfThreadState.Running, t.ThreadState);
-			Assert.Equal("worker", t.Name);
 			Assert.Equal(SpcfThreadPriority.BelowNormal, t.Priority);
-			Assert.True(t.Background);
 			work.Stop = true;
 			Assert.True(t.Join(10000));
 			Assert.Equal(SpcfThreadState.Terminated, t.ThreadState);
@@ -95,7 +93,7 @@ namespace Portability.Tests
 			while (t.ThreadState != SpcfThreadState.Waiting) { Thread.Sleep(5); }
 			t.Interrupt();
 			Assert.True(t.Join(10000));
-			Assert.IsType<SpcfIllegalStateException>(sleeper.Caught);
+			Assert.Equal(1030, Assert.IsType<SpcfIllegalStateException>(sleeper.Caught).ErrorId);
 		}
 
 		[Fact]

@@ -23,12 +23,14 @@ namespace Intuit.Jalrato.Foundations.Portability
         {
             // Field names must match GetObjectData exactly, or deserialization fails on the
             // missing entry.
+            mApplicationIdOverride  = info.GetInt32("mApplicationIdOverride");
             mArchitectureIdOverride = info.GetInt32("mArchitectureIdOverride");
             mErrorIdOverride        = info.GetInt32("mErrorIdOverride");
             mModuleIdOverride       = info.GetInt32("mModuleIdOverride");
             mOperationalIdOverride  = info.GetString("mOperationalIdOverride");
             mMessageOverride        = info.GetString("mMessageOverride");
             mMessageOverridden      = info.GetBoolean("mMessageOverridden");
+            mApplicationIdOverridden  = info.GetBoolean("mApplicationIdOverridden");
             mArchitectureIdOverridden = info.GetBoolean("mArchitectureIdOverridden");
             mErrorIdOverridden      = info.GetBoolean("mErrorIdOverridden");
             mModuleIdOverridden     = info.GetBoolean("mModuleIdOverridden");
@@ -51,6 +53,7 @@ namespace Intuit.Jalrato.Foundations.Portability
         {
             // The application id and its flag are not saved, so a deserialized instance falls back
             // to ApplicationIdForDefiningType.
+            info.AddValue("mApplicationIdOverride", mApplicationIdOverride );
             info.AddValue("mArchitectureIdOverride", mArchitectureIdOverride );
             info.AddValue("mErrorIdOverride", mErrorIdOverride );
             info.AddValue("mModuleIdOverride", mModuleIdOverride );
@@ -59,6 +62,7 @@ namespace Intuit.Jalrato.Foundations.Portability
             // Priority is written as text to match the Parse call in the deserializing
             // constructor.
             info.AddValue("mPriority", mPriority.ToString() );
+            info.AddValue("mApplicationIdOverridden", mApplicationIdOverridden);
             info.AddValue("mArchitectureIdOverridden", mArchitectureIdOverridden);
             info.AddValue("mErrorIdOverridden", mErrorIdOverridden );
             info.AddValue("mModuleIdOverridden", mModuleIdOverridden);

@@ -22,12 +22,14 @@ public class SpcfException : System.Exception, ISpcfException, ISpcfIncident
 	public SpcfException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 	: base(info, context)
 	{
+		mApplicationIdOverride = info.GetInt32("mApplicationIdOverride");
 		mArchitectureIdOverride = info.GetInt32("mArchitectureIdOverride");
 		mErrorIdOverride = info.GetInt32("mErrorIdOverride");
 		mModuleIdOverride = info.GetInt32("mModuleIdOverride");
 		mOperationalIdOverride = info.GetString("mOperationalIdOverride");
 		mMessageOverride = info.GetString("mMessageOverride");
 		mMessageOverridden = info.GetBoolean("mMessageOverridden");
+		mApplicationIdOverridden = info.GetBoolean("mApplicationIdOverridden");
 		mArchitectureIdOverridden = info.GetBoolean("mArchitectureIdOverridden");
 		mErrorIdOverridden = info.GetBoolean("mErrorIdOverridden");
 		mModuleIdOverridden = info.GetBoolean("mModuleIdOverridden");
@@ -44,12 +46,14 @@ public class SpcfException : System.Exception, ISpcfException, ISpcfIncident
 	/// </summary>
 	public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 	{
+		info.AddValue("mApplicationIdOverride", mApplicationIdOverride);
 		info.AddValue("mArchitectureIdOverride", mArchitectureIdOverride);
 		info.AddValue("mErrorIdOverride", mErrorIdOverride);
 		info.AddValue("mModuleIdOverride", mModuleIdOverride);
 		info.AddValue("mOperationalIdOverride", mOperationalIdOverride);
 		info.AddValue("mMessageOverride", mMessageOverride);
 		info.AddValue("mPriority", mPriority.ToString());
+		info.AddValue("mApplicationIdOverridden", mApplicationIdOverridden);
 		info.AddValue("mArchitectureIdOverridden", mArchitectureIdOverridden);
 		info.AddValue("mErrorIdOverridden", mErrorIdOverridden);
 		info.AddValue("mModuleIdOverridden", mModuleIdOverridden);

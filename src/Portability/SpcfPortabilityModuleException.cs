@@ -68,7 +68,7 @@ namespace Intuit.Jalrato.Foundations.Portability {
         /// <param name="applicationId">The application id.</param>
         /// <param name="architectureId">The architecture id.</param>
         /// <param name="moduleId">The module id.</param>
-        public SpcfPortabilityModuleException(int applicationId, int architectureId, int moduleId) {
+        public SpcfPortabilityModuleException(int applicationId, int architectureId, int moduleId) : base(applicationId, architectureId, moduleId) {
         }
 
         /// <summary>

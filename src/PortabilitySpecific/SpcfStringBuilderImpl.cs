@@ -604,9 +604,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific
 		{     
 			SpcfParamValidator.CheckIsNotNullOrEmptyString(oldValue, "oldValue");
 			SpcfParamValidator.CheckIsNotNull(newValue, "newValue");
-			// IndexOf(string) uses a culture-sensitive comparison, unlike the ordinal
-			// StringBuilder.Replace used for replacing all.
-			int index = mStringBuilder.ToString().IndexOf(oldValue);
+			// Searched ordinally, as StringBuilder.Replace compares when replacing all, so the
+			// match is exactly oldValue.Length characters long.
+			int index = mStringBuilder.ToString().IndexOf(oldValue, StringComparison.Ordinal);
 			if (index != -1)
 			{
 				mStringBuilder.Remove(index, oldValue.Length);

@@ -36,7 +36,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Text
                 else
                 {
                     // On .NET the implementation class is looked up in this assembly.
-                    assemblyName = "Intuit.Jalrato.Foundations.PortabilitySpecific.dll";
+                    assemblyName = "Intuit.Jalrato.Foundations.Portability.dll";
                     methodName = "Initialize";
                 } 
                 // No arguments are passed, so the target must be a parameterless static method.

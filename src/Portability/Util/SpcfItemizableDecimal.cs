@@ -149,10 +149,8 @@ namespace Intuit.Jalrato.Foundations.Portability.Util
 		/// Return a hashcode representing this item.
 		/// </summary>
 		public override int GetHashCode() {
-			int hashcode = 0;
-			if (mValue != null) {
-				hashcode = mValue.GetHashCode();
-			}
+			// Value and the items are hashed, as Equals compares them.
+			int hashcode = Value.GetHashCode();
 			if (mItems != null) {
 				hashcode += mItems.GetHashCode();
 			}

@@ -4,8 +4,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
     using System.Collections.Generic;
 
     /// <summary>
-    /// Read-only view of the tree's keys or values, typed C and walked by an enumerator supplied by
-    /// the caller. Every member that changes or searches the collection throws
+    /// Read-only view of the tree's keys or values, typed C and walked by a new cursor that the
+    /// tree hands out for each enumeration. Every member that changes or searches the collection throws
     /// NotSupportedException.
     /// </summary>
     [Serializable()]

@@ -89,7 +89,16 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
 
         public override int ReadByte()
         {
-            return (this.mBinaryStream.ReadByte());
+            // The library stream reports end of data with SpcfEofException. Native
+            // Stream.ReadByte reports it with -1.
+            try
+            {
+                return (this.mBinaryStream.ReadByte());
+            }
+            catch (SpcfEofException)
+            {
+                return -1;
+            }
         }
 
 

@@ -237,10 +237,11 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                     assemblyNameInUse = assemblyNameInUse.Substring(0, assemblyNameInUse.Length - 4);
                 }
 
-                // The first attempt builds an assembly-qualified name from the library name
-                // without its ".dll" suffix.
-                string assemblyFullName =
-                    Assembly.CreateQualifiedName(assemblyNameInUse, indicatedClassName);
+                // The first attempt builds an assembly-qualified name from the library string as
+                // passed, so a ".dll" suffix stays in the assembly part here. With no library
+                // the class is looked up by its name alone.
+                string assemblyFullName = library.Length == 0 ? indicatedClassName :
+                    Assembly.CreateQualifiedName(library, indicatedClassName);
                 type = Type.GetType(assemblyFullName);
                 // A null result falls through to the explicit assembly load below instead of
                 // failing.

@@ -113,15 +113,18 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
             {
                 // search for the '.' in the pattern (negitive value for not found)
                 int groupsEndPosition = pattern.LastIndexOf('.');
-                if (groupsEndPosition >= 0)
-                {
-                    // has a '.' so look from the end of ',' to the '.'
-                    numGroupSize = groupsEndPosition - groupSizeIndex - 1;
-                }
-                else
+                if (groupsEndPosition < 0)
                 {
                     // no '.' so look from the end of ',' to the end of the pattern
-                    numGroupSize = pattern.Length - groupSizeIndex - 1;
+                    groupsEndPosition = pattern.Length;
+                }
+                // has a '.' so look from the end of ',' to the '.'; only the digit placeholders
+                // count, so a suffix such as '%' or ')' is not part of the group
+                numGroupSize = 0;
+                for (int i = groupSizeIndex + 1; i < groupsEndPosition; i++)
+                {
+                    if (pattern[i] == '#' || pattern[i] == '0')
+                        numGroupSize++;
                 }
             }
 

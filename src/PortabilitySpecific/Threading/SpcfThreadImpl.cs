@@ -294,13 +294,15 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Threading
 		}
 
 		/// <summary>
-		/// The misuse exception, with the default message of the thread error id and the cause if
+		/// The misuse exception, with the thread error's id, its default message and the cause if
 		/// any.
 		/// </summary>
 		private static SpcfIllegalStateException ThreadError(SpcfPortabilityErrorEnum error, Exception cause)
 		{
 			string message = SpcfPortabilityModuleException.GetDefaultMessage(error.Id);
-			return (cause == null) ? new SpcfIllegalStateException(message) : new SpcfIllegalStateException(message, cause);
+			SpcfIllegalStateException exception = (cause == null) ? new SpcfIllegalStateException(message) : new SpcfIllegalStateException(message, cause);
+			exception.OverrideErrorId(error.Id);
+			return exception;
 		}
 
 		private Thread GetSystemThread()

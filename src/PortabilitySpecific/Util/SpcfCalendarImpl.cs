@@ -407,9 +407,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
 				DateTime oDt = oSpcfCalendar.ToSpecific();
 				DateTime thisDt = GetEncapsulatedDateTime();
 
-				// DateTime.Equals compares ticks only, so the stored kind takes no part in
-				// equality.
-				return thisDt.Equals(oDt);
+				// Both sides are converted to UTC, as CompareTo does, so the instants are compared.
+				return thisDt.ToUniversalTime().Equals(oDt.ToUniversalTime());
 			}
 			else
 			{
@@ -432,9 +431,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
 
 		public override int GetHashCode()
 		{
-			// The hash comes from the same DateTime that Equals compares, so equal values hash
+			// The hash comes from the same UTC instant that Equals compares, so equal values hash
 			// alike.
-			return GetEncapsulatedDateTime().GetHashCode();
+			return GetEncapsulatedDateTime().ToUniversalTime().GetHashCode();
 		}
 
 		public override int Hour

@@ -36,7 +36,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text.RegularExpressions
 		}
 
 		override public int GroupCount() {
-			int groupCount = mPlatformSpecific.Groups.Count;
+			// Counted from the pattern, so a failed match doesn't change it.
+			int groupCount = mRegex.GetGroupNumbers().Length;
 			if (groupCount > 0) {
 				// Group 0 is the whole match, so the count includes only capturing groups, as Java
 				// reports it.

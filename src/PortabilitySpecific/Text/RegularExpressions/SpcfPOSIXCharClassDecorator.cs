@@ -92,7 +92,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text.RegularExpressions
             } 
             else if (posixClass == "Print") 
             {
-                rangeValue = "a-zA-Z0-9!\"#$%&'()*+,-./:;<=>?@\\[\\]^_`{|}~\\\\";
+                // Graph plus the space.
+                rangeValue = "a-zA-Z0-9 !\"#$%&'()*+,-./:;<=>?@\\[\\]^_`{|}~\\\\";
             } 
             else if (posixClass == "Blank")
             {

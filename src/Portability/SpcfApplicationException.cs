@@ -51,8 +51,6 @@ namespace Intuit.Jalrato.Foundations.Portability
         /// <param name="context">The StreamingContext for this serialization</param>
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            // The application id and its flag are not saved, so a deserialized instance falls back
-            // to ApplicationIdForDefiningType.
             info.AddValue("mApplicationIdOverride", mApplicationIdOverride );
             info.AddValue("mArchitectureIdOverride", mArchitectureIdOverride );
             info.AddValue("mErrorIdOverride", mErrorIdOverride );

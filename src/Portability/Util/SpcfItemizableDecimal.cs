@@ -150,11 +150,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Util
 		/// </summary>
 		public override int GetHashCode() {
 			// Value and the items are hashed, as Equals compares them.
-			int hashcode = Value.GetHashCode();
-			if (mItems != null) {
-				hashcode += mItems.GetHashCode();
-			}
-			return hashcode;
+			return Value.GetHashCode() + AllItems.GetHashCode();
 		}
 
 		/// <summary>

@@ -118,7 +118,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                     // no '.' so look from the end of ',' to the end of the pattern
                     groupsEndPosition = pattern.Length;
                 }
-                // has a '.' so look from the end of ',' to the '.'; only the digit placeholders
+                // look from the end of ',' to the '.' (or the end); only the digit placeholders
                 // count, so a suffix such as '%' or ')' is not part of the group
                 numGroupSize = 0;
                 for (int i = groupSizeIndex + 1; i < groupsEndPosition; i++)

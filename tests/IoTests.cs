@@ -159,7 +159,6 @@ namespace Portability.Tests
 			Assert.Equal(2.25f, s.ReadFloat());
 			Assert.Equal('Ж', s.ReadChar());
 			Assert.True(s.ReadBoolean());
-			Assert.Throws<SpcfEofException>(() => s.ReadInt());
 		}
 
 		[Fact]
@@ -177,8 +176,9 @@ namespace Portability.Tests
 			SpcfMemoryStream back = SpcfMemoryStream.CreateInstance(all);
 			Assert.Equal(1, back.PeekByte());
 			Assert.Equal(0L, back.Position);
-			CheckTypedHalf(back, SpcfByteOrderEnum.BigEndian);
-			CheckTypedHalf(back, SpcfByteOrderEnum.LittleEndian);
+			CheckTyped(back);
+			back.ByteOrder = SpcfByteOrderEnum.LittleEndian;
+			CheckTyped(back);
 
 			// The same through a file stream and through a wrapped .NET stream.
 			string path = P("typed.bin");
@@ -196,6 +196,7 @@ namespace Portability.Tests
 			Assert.Equal(2, f.PeekByte());
 			f.Seek(0, SpcfSeekOriginEnum.FromBeginning);
 			CheckTyped(f);
+			Assert.Throws<SpcfEofException>(() => f.ReadInt());
 			f.Close();
 
 			SpcfStream n = new SpcfStreamImpl(new MemoryStream());
@@ -203,18 +204,7 @@ namespace Portability.Tests
 			n.Seek(0, SpcfSeekOriginEnum.FromBeginning);
 			Assert.Equal(1, n.PeekByte());
 			CheckTyped(n);
-		}
-
-		private static void CheckTypedHalf(SpcfStream s, SpcfByteOrderEnum order)
-		{
-			s.ByteOrder = order;
-			Assert.Equal(0x01020304, s.ReadInt());
-			Assert.Equal((short)-2, s.ReadShort());
-			Assert.Equal(0x1122334455667788L, s.ReadLong());
-			Assert.Equal(1.5d, s.ReadDouble());
-			Assert.Equal(2.25f, s.ReadFloat());
-			Assert.Equal('Ж', s.ReadChar());
-			Assert.True(s.ReadBoolean());
+			Assert.Throws<SpcfEofException>(() => n.ReadInt());
 		}
 
 		[Fact]

@@ -185,12 +185,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
             catch (IOException ioex)
             {
                 Exception resEx;
-                // A sharing violation has no exception type of its own, so it is told apart by its
-                // HResult, which carries the sharing-violation code on Windows and on Mono.
                 // The lock case applies only when no stream was created, that is, when the open
                 // itself was refused.
-                if (mFileStream == null &&
-                    ioex.HResult == unchecked((int)0x80070020))
+                if (mFileStream == null && IsSharingViolation(ioex))
                 {
                     resEx = new SpcfFileLockException(ioex);                    
                 }
@@ -213,6 +210,15 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
             }
         }
         #endregion
+
+        /// <summary>
+        /// A sharing violation has no exception type of its own, so it is told apart by its
+        /// HResult, which carries the sharing-violation code on Windows and on Mono.
+        /// </summary>
+        internal static bool IsSharingViolation(IOException e)
+        {
+            return e.HResult == unchecked((int)0x80070020);
+        }
 
         #region SpcfStream Bindings
         ///<summary>

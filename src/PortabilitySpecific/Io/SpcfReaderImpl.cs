@@ -127,8 +127,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
                 Exception resEx;
                 // Sharing violations are found by their HResult, as in the stream class,
                 // because they have no type of their own.
-                if (mStreamReader == null &&
-                    ioex.HResult == unchecked((int)0x80070020))
+                if (mStreamReader == null && SpcfFileStream.IsSharingViolation(ioex))
                 {
                     resEx = new SpcfFileLockException(ioex);
                 }

@@ -82,8 +82,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
 				// check for locking exceptions and wrap them with the right exception
 				// A sharing violation arrives as a plain IOException, so it is recognised by its
 				// HResult. Any other code falls through to SpcfIOException.
-				if (this.mStreamWriter == null && 
-					io_ex.HResult == unchecked((int)0x80070020))
+				if (this.mStreamWriter == null && SpcfFileStream.IsSharingViolation(io_ex))
 				{
 					ex = new Intuit.Jalrato.Foundations.Portability.Io.SpcfFileLockException(io_ex);
 				}

@@ -152,10 +152,10 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
                 try
                 {
                     T o = oi.Next();
-                    if (Contains(o))
+                    while (Contains(o))
                     {
-                        // Remove deletes a single occurrence; when this collection holds
-                        // duplicates, a value listed once in c leaves its other copies behind.
+                        // Remove deletes a single occurrence, so it is repeated until no copy
+                        // of the value remains in this collection.
                         Remove(o);
                         retVal = true;
                     }

@@ -169,7 +169,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
 
         /// <summary>
         /// Sum of value hashes only, so insertion order does not matter; values {1,2} and {2,1}
-        /// under any keys give the same result. A null value throws here.
+        /// under any keys give the same result. A null value adds nothing.
         /// </summary>
         public override int GetHashCode()
         {
@@ -180,7 +180,8 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
             while(itr.HasNext())
             {
                 K key = itr.Next();
-                hashCode += GetItem(key).GetHashCode();
+                V value = GetItem(key);
+                hashCode += value == null ? 0 : value.GetHashCode();
             }
 
             return hashCode;

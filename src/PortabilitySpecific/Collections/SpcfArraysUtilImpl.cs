@@ -603,15 +603,15 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
         /// </summary>
 	    public override bool Contains(T obj)
 	    {
-            // Any exception during the scan, including a null obj or the collection changing
-            // during enumeration, is swallowed and reported as not found.
+            // Any exception during the scan, such as the collection changing during
+            // enumeration, is passed on to the caller.
             try
             {
                 foreach (T temp in mThirdPartyCollection)
                 {
-                    // obj.Equals is called on the argument, so a null obj throws here and
-                    // Contains(null) always returns false, even if the collection holds nulls.
-                    if (obj.Equals(temp))
+                    // EqualityComparer.Default treats two nulls as equal, so Contains(null) finds
+                    // a null element held by the collection.
+                    if (EqualityComparer<T>.Default.Equals(obj, temp))
                     {
                         return true;
                     }
@@ -619,6 +619,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
             }
             catch (System.Exception)
             {
+                throw;
             }
 		    
 		    return false;

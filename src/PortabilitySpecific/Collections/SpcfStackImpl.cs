@@ -133,13 +133,13 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
 		{
 			// Order-sensitive hash that keeps agreeing with the in-order Equals. For elements with
 			// hashes 1 then 2 from the iterator, the result is (0*31+1)*31+2 = 33. Overflow wraps
-			// silently in an unchecked context. A null element would throw when its GetHashCode is
-			// called.
+			// silently in an unchecked context. A null element contributes 0.
 			int hashCodeValue = 0;
 			ISpcfIterator<T> it = Iterator;
 			while (it.HasNext())
 			{
-				hashCodeValue = hashCodeValue * HashConst + it.Next().GetHashCode();
+				T item = it.Next();
+				hashCodeValue = hashCodeValue * HashConst + (item == null ? 0 : item.GetHashCode());
 			}
 			return hashCodeValue;
 		}

@@ -104,15 +104,16 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
                                              SearchOption.AllDirectories);
                 for (int i = 0; i < directories.Length; i++)
                 {
-                    // Each path keeps the part after the source root, separator included, and that
-                    // part is appended to the target root. Example: source C:\a, entry C:\a\b\c
-                    // gives target + \b\c.
-                    String subDir = directories[i].Substring(sourcePath.Length);
+                    // Each path keeps the part after the source root, without leading separators, and
+                    // that part is combined with the target root. Example: source C:\a, entry C:\a\b\c
+                    // gives target\b\c.
+                    String subDir = directories[i].Substring(sourcePath.Length)
+                        .TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
                     {
                         // All directories are created before any file is copied, so every file
                         // copy finds its folder in place.
-                        if (!Directory.Exists(targetPath + subDir))
-                            Directory.CreateDirectory(targetPath + subDir);
+                        if (!Directory.Exists(Path.Combine(targetPath, subDir)))
+                            Directory.CreateDirectory(Path.Combine(targetPath, subDir));
                     }
                 }
                 bool copied = true;
@@ -124,10 +125,11 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io
                 // the target.
                 for (int i = 0; i < files.Length && copied; i++)
                 {
-                    String fileName = files[i].Substring(sourcePath.Length);
+                    String fileName = files[i].Substring(sourcePath.Length)
+                        .TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
                     // An existing target file makes CopyFile throw, so copying into a folder that
                     // already holds the same file names fails partway.
-                    copied = CopyFile(files[i], targetPath + fileName);
+                    copied = CopyFile(files[i], Path.Combine(targetPath, fileName));
                 }
                 return copied;
             }

@@ -299,15 +299,60 @@ namespace  Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
 					int BackTicPosition = s.IndexOf("`");
 					if (BackTicPosition != -1)
 					{
-						// Skipping three characters assumes a one-digit arity followed by "[", and
-						// dropping the last character removes the closing "]"; with ten or more
-						// type arguments part of the arity digits stays in the text.
-						s = s.Substring(0, BackTicPosition) + "<" + s.Substring(BackTicPosition + 3,s.Length-BackTicPosition-4 )+ ">";
+						// Every arity and its matching brackets are rewritten, so nested generic
+						// arguments and array or by-ref suffixes keep their shape.
+						s = RewriteGenericName(s);
 					}
 					result[i] = s;
 				}
 				return result;
 			}
+		}
+		/// <summary>
+		/// Rewrites each "`n[...]" in a Type.ToString name to "<...>", leaving other brackets as they are.
+		/// </summary>
+		internal static string RewriteGenericName(string s)
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			System.Collections.Generic.Stack<bool> open = new System.Collections.Generic.Stack<bool>();
+			int i = 0;
+			while (i < s.Length)
+			{
+				char ch = s[i];
+				if (ch == '`')
+				{
+					int start = i;
+					i++;
+					while (i < s.Length && char.IsDigit(s[i]))
+					{
+						i++;
+					}
+					if (i < s.Length && s[i] == '[')
+					{
+						sb.Append('<');
+						open.Push(true);
+						i++;
+					}
+					else
+					{
+						sb.Append(s.Substring(start, i - start));
+					}
+					continue;
+				}
+				if (ch == '[')
+				{
+					open.Push(false);
+				}
+				else if (ch == ']' && open.Count > 0 && open.Pop())
+				{
+					sb.Append('>');
+					i++;
+					continue;
+				}
+				sb.Append(ch);
+				i++;
+			}
+			return sb.ToString();
 		}
 		/// <summary>
 		/// Returns is this is a generic method.

@@ -307,14 +307,13 @@ namespace  Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
 			{
 				Intuit.Jalrato.Foundations.Portability.SpcfParamValidator.CheckIsNotNull(mEncapsulatedMethod,"encapsulated Method");
 				// ReturnParameter.ParameterType is the same type as ReturnType;
-				// "List`1[System.String]" becomes "List<System.String>" when the arity is one
-				// digit.
+				// "List`1[System.String]" becomes "List<System.String>".
 				string result = mEncapsulatedMethod.ReturnParameter.ParameterType.ToString();
 				// A name with no backtick, such as "System.Void", is returned unchanged.
 				int BackTicPosition = result.IndexOf("`");
 				if (BackTicPosition != -1)
 				{
-					result = result.Substring(0, BackTicPosition) + "<" + result.Substring(BackTicPosition + 3,result.Length-BackTicPosition-4 ) + ">";
+					result = SpcfConstructorImpl.RewriteGenericName(result);
 				}
 				return result;
 			}
@@ -333,12 +332,11 @@ namespace  Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
 				for (int i = 0; i < paramTypes.Length; i++)
 				{
 					string s = paramTypes[i].ParameterType.ToString();
-					// Each parameter type goes through the same backtick rewrite, which assumes a
-					// one-digit arity and a trailing "]".
+					// Each parameter type goes through the same backtick rewrite.
 					int BackTicPosition = s.IndexOf("`");
 					if (BackTicPosition != -1)
 					{
-						s = s.Substring(0, BackTicPosition) + "<" + s.Substring(BackTicPosition + 3,s.Length-BackTicPosition-4 )+ ">";
+						s = SpcfConstructorImpl.RewriteGenericName(s);
 					}
 					result[i] = s;
 				}

@@ -90,13 +90,21 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
         {
             mType = ValidNumberType;
 
-            // Values with more than 8 fractional digits are rounded half-up to 8; no overflow
-            // check is made here.
+            // Values with more than 8 fractional digits are rounded half-up to 8; more than 13
+            // integer digits give an infinity.
             mDecimal = new BigDecimal(decimalVar);
             if (mDecimal.scale() > 8)
             {
                 // some loss of precision will be accepted
                 mDecimal = mDecimal.setScale(8, BigDecimal.ROUND_HALF_UP);
+            }
+
+            if (IsOverflow(mDecimal))
+            {
+                mType = mDecimal.signum() < 0
+                            ? SpcfDecimalImpl.NegativeInfinityType : SpcfDecimalImpl.PositiveInfinityType;
+
+                mDecimal = null;
             }
         }
 
@@ -120,13 +128,21 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
         {
             mType = ValidNumberType;
 
-            // Same 8-digit half-up rounding as the decimal constructor, applied to whatever
-            // BigDecimal makes of the double.
+            // Same 8-digit half-up rounding and overflow mapping as the decimal constructor,
+            // applied to whatever BigDecimal makes of the double.
             mDecimal = new BigDecimal(decimalVar);
             if (mDecimal.scale() > 8)
             {
                 // some loss of precision will be accepted
                 mDecimal = mDecimal.setScale(8, BigDecimal.ROUND_HALF_UP);
+            }
+
+            if (IsOverflow(mDecimal))
+            {
+                mType = mDecimal.signum() < 0
+                            ? SpcfDecimalImpl.NegativeInfinityType : SpcfDecimalImpl.PositiveInfinityType;
+
+                mDecimal = null;
             }
         }
 
@@ -138,6 +154,14 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
         {
             mType = ValidNumberType;
             mDecimal = new BigDecimal(decimalVar);
+
+            if (IsOverflow(mDecimal))
+            {
+                mType = mDecimal.signum() < 0
+                            ? SpcfDecimalImpl.NegativeInfinityType : SpcfDecimalImpl.PositiveInfinityType;
+
+                mDecimal = null;
+            }
         }
 
         /// <summary>

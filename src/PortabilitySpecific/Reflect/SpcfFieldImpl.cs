@@ -281,12 +281,11 @@ namespace  Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
 				Intuit.Jalrato.Foundations.Portability.SpcfParamValidator.CheckIsNotNull(mEncapsulatedField,"encapsulated field");
 				string result = mEncapsulatedField.FieldType.ToString();
 				// Rewrites "Dictionary`2[System.String,System.Int32]" as
-				// "Dictionary<System.String,System.Int32>"; this assumes a one-digit arity and a
-				// closing "]" at the end.
+				// "Dictionary<System.String,System.Int32>".
 				int BackTicPosition = result.IndexOf("`");
 				if (BackTicPosition != -1)
 				{
-					result = result.Substring(0, BackTicPosition) + "<" + result.Substring(BackTicPosition + 3,result.Length-BackTicPosition-4 ) + ">";
+					result = SpcfConstructorImpl.RewriteGenericName(result);
 				}
 				return result;
 			}

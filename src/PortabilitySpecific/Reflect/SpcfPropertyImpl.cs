@@ -262,11 +262,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                 int iBackTick = name.IndexOf("`");
                 if (iBackTick != -1)
                 {
-                    // For "System.Collections.Generic.List`1[System.String]" the backtick is at
-                    // 32; the text from 35 to one before the final ']' gives
-                    // "System.Collections.Generic.List<System.String>". This assumes a
-                    // single-digit arity and one bracket pair.
-                    name = name.Substring(0, iBackTick) + "<" + name.Substring(iBackTick + 3, name.Length - iBackTick - 4) + ">";
+                    // "System.Collections.Generic.List`1[System.String]" gives
+                    // "System.Collections.Generic.List<System.String>".
+                    name = SpcfConstructorImpl.RewriteGenericName(name);
                 }
 
                 return name;

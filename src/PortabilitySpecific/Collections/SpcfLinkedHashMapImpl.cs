@@ -346,9 +346,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections {
             {
                 // The hash is built as sum times 31 for each position, so it depends on order: for
                 // hashes a then b it is (a*31 + b)*31. Overflow wraps around because the code is
-                // unchecked by default. A null key or value throws.
+                // unchecked by default. A null value adds nothing.
                 keyListCode += keyIt.Value.GetHashCode();
-                valueListCode += valueIt.Value.GetHashCode();
+                valueListCode += valueIt.Value == null ? 0 : valueIt.Value.GetHashCode();
                 keyListCode *= HASH_CONST;
                 valueListCode *= HASH_CONST;
                 keyIt = keyIt.Next;

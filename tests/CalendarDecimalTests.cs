@@ -89,6 +89,8 @@ namespace Portability.Tests
 			Assert.True(SpcfDecimal.CreateInstance(1L).Divide(SpcfDecimal.CreateInstance(0L)).IsPositiveInfinity());
 			Assert.True(D("0.00").Divide(SpcfDecimal.CreateInstance(0L)).IsNAN());
 			Assert.True(D("9999999999999").Add(SpcfDecimal.CreateInstance(1L)).IsPositiveInfinity());
+			Assert.True(SpcfDecimal.CreateInstance(10000000000000L).IsPositiveInfinity());
+			Assert.True(SpcfDecimal.CreateInstance(-1e13).IsNegativeInfinity());
 			Assert.True(D("-Infinity").IsNegativeInfinity());
 			Assert.Equal(0, D("1.5").CompareTo(D("1.50")));
 			Assert.False(D("1.5").Equals(D("1.50")));

@@ -42,6 +42,12 @@ namespace Portability.Tests
             copy.RemoveRange(1, 2);
             Assert.True(list.Equals(copy));
             Assert.Throws<SpcfIndexOutOfBoundsException>(() => list.GetItem(5));
+            SpcfArrayList<string> twice = SpcfFactory.Instance.CreateArrayList<string>();
+            twice.AddArray(new[] { "z", "b", "z", "d" });
+            SpcfArrayList<string> remover = SpcfFactory.Instance.CreateArrayList<string>();
+            remover.Add("z");
+            Assert.True(twice.RemoveAll(remover));
+            Assert.Equal(new[] { "b", "d" }, new List<string>(twice));
 
             SpcfStack<int> stack = SpcfStack<int>.CreateInstance<int>();
             stack.Push(1);
@@ -159,6 +165,27 @@ namespace Portability.Tests
             set.Add("a");
             set.Add(null);
             Assert.Equal("a".GetHashCode(), set.GetHashCode());
+        }
+
+        [Fact]
+        public void NullValuesAreHashedAndFound()
+        {
+            SpcfHashMap<string, string> map = SpcfFactory.Instance.CreateHashMap<string, string>();
+            map.Add("k", null);
+            map.Add("j", "v");
+            Assert.Equal("v".GetHashCode(), map.GetHashCode());
+            Assert.True(map.ValueList.Contains(null));
+
+            SpcfLinkedHashMap<string, string> linked = SpcfFactory.Instance.CreateLinkedHashMap<string, string>();
+            SpcfLinkedHashMap<string, string> twin = SpcfFactory.Instance.CreateLinkedHashMap<string, string>();
+            linked.Add("k", null);
+            twin.Add("k", null);
+            Assert.Equal(twin.GetHashCode(), linked.GetHashCode());
+
+            SpcfStack<string> stack = SpcfStack<string>.CreateInstance<string>();
+            stack.Push("a");
+            stack.Push(null);
+            Assert.Equal("a".GetHashCode(), stack.GetHashCode());
         }
 
         [Fact]

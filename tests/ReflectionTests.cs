@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Intuit.Jalrato.Foundations.Portability;
 using Intuit.Jalrato.Foundations.Portability.Reflect;
 using Xunit;
@@ -33,6 +34,14 @@ namespace Portability.Tests
         public static int Twice(int n) { return 2 * n; }
 
         public static string Echo(object o) { return "echo:" + o; }
+
+        public List<string>[] Lists;
+
+        public List<string>[] ListsProperty { get { return Lists; } }
+
+        public ReflSample(ref List<string> list) { }
+
+        public Dictionary<string, List<int>> Nested(List<string>[] lists) { return null; }
     }
 
     public class ReflectionTests
@@ -56,6 +65,20 @@ namespace Portability.Tests
             Assert.NotNull(c.GetAnnotation(typeof(ReflMarkAttribute)));
             Assert.True(SpcfFactory.Instance.CreateClassFromInstance(full).IsAnnotationPresent(typeof(ReflMarkAttribute)));
             Assert.Throws<SpcfClassNoSuchMethodException>(() => c.GetMethod("Missing", Type.EmptyTypes));
+        }
+
+        [Fact]
+        public void GenericTypeNamesKeepArraysByRefsAndNesting()
+        {
+            SpcfClass c = SpcfClass.CreateInstance(typeof(ReflSample));
+            const string Lists = "System.Collections.Generic.List<System.String>[]";
+            Assert.Equal(Lists, c.GetField("Lists").GenericType);
+            Assert.Equal(Lists, c.GetProperty("ListsProperty").GenericType);
+            SpcfMethod nested = c.GetMethod("Nested", new[] { typeof(List<string>[]) });
+            Assert.Equal("System.Collections.Generic.Dictionary<System.String,System.Collections.Generic.List<System.Int32>>", nested.GenericReturnType);
+            Assert.Equal(new[] { Lists }, nested.GenericParameterTypes);
+            Assert.Equal(new[] { "System.Collections.Generic.List<System.String>&" },
+                c.GetConstructor(new[] { typeof(List<string>).MakeByRefType() }).GenericParameterTypes);
         }
 
         [Fact]

@@ -300,21 +300,21 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             }
 
             string fileName = library;
-            String libraryNoExtension = library;
+            String libraryWithExtension = library;
             try
             {
-                // fileName ends up without the ".dll" suffix and libraryNoExtension with it,
+                // fileName ends up without the ".dll" suffix and libraryWithExtension with it,
                 // whatever the input casing of the suffix. For example, "Foo.DLL" gives fileName
-                // "Foo" and libraryNoExtension "Foo.DLL", while "Foo" gives "Foo" and "Foo.dll".
+                // "Foo" and libraryWithExtension "Foo.DLL", while "Foo" gives "Foo" and "Foo.dll".
                 if (library.ToLower().EndsWith(".dll"))
                 {
-                    libraryNoExtension = library;
+                    libraryWithExtension = library;
                     fileName = library.Substring(0, library.Length - 4);
                 }
                 else
                 {
                     fileName = library;
-                    libraryNoExtension = library + ".dll";
+                    libraryWithExtension = library + ".dll";
                 }
             }
             catch (ArgumentOutOfRangeException)
@@ -357,7 +357,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                 /// try ANOTHER way
                 try
                 {
-                    assembly = Assembly.LoadFrom(libraryNoExtension);
+                    assembly = Assembly.LoadFrom(libraryWithExtension);
                     if (assembly != null)
                     {
                         mAssemblyMap.Add(fileName, assembly);
@@ -373,9 +373,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                         // directory is taken.
                         System.Uri file = new System.Uri(thisExe.CodeBase);
                         string path = Path.GetDirectoryName(file.LocalPath);
-                        string xxx = Path.Combine(path, libraryNoExtension);
+                        string assemblyPath = Path.Combine(path, libraryWithExtension);
 
-                        Assembly assembly3 = Assembly.LoadFrom(xxx);
+                        Assembly assembly3 = Assembly.LoadFrom(assemblyPath);
                         if (assembly3 != null)
                         {
                             mAssemblyMap.Add(fileName, assembly3);
@@ -1835,7 +1835,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             AssemblyName assemblyname = assembly.GetName();
             // This is the assembly's full display name, so the version, culture and key are
             // included after the indicator.
-            string assemblySimpleName = assemblyname.FullName;
+            string assemblyFullName = assemblyname.FullName;
             // The class name is passed through IndicateFullClassName so that each nested generic
             // argument also carries its indicators.
             string fullClassName = IndicateFullClassName(FullName);
@@ -1844,7 +1844,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             sb.Append(fullClassName);
             sb.Append(SpcfClass.SeparatorIndicator);
             sb.Append(SpcfClass.AssemblySimpleNameIndicator);
-            sb.Append(assemblySimpleName);
+            sb.Append(assemblyFullName);
             return sb.ToString();
         }
 
@@ -1885,23 +1885,23 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             //   .Net convention to list assembly version first
             while (assemblyVersionIndex > 0)
             {
-                // lastCity is everything from ", Version=" onward. The text between the preceding
+                // versionPart is everything from ", Version=" onward. The text between the preceding
                 // ", " and that point is the assembly name, so both together form one assembly
                 // block.
-                string lastCity = tmp.Substring(assemblyVersionIndex);
-                string noLastCity = tmp.Substring(0, assemblyVersionIndex);
-                int lastCommaIndex = noLastCity.LastIndexOf(", ");
+                string versionPart = tmp.Substring(assemblyVersionIndex);
+                string beforeVersion = tmp.Substring(0, assemblyVersionIndex);
+                int lastCommaIndex = beforeVersion.LastIndexOf(", ");
                 // If no ", " precedes the version, tmp and assemblyVersionIndex are left unchanged
                 // in this iteration.
                 if (lastCommaIndex > 0)
                 {
                     indStr = SpcfClass.AssemblySimpleNameIndicator
-                           + noLastCity.Substring(lastCommaIndex + 2)
-                           + lastCity
+                           + beforeVersion.Substring(lastCommaIndex + 2)
+                           + versionPart
                            + indStr;
                     // tmp keeps the trailing ", " so that the next LastIndexOf searches only the
                     // text before the block that was just moved.
-                    tmp = noLastCity.Substring(0, lastCommaIndex + 2);
+                    tmp = beforeVersion.Substring(0, lastCommaIndex + 2);
                     assemblyVersionIndex = tmp.LastIndexOf(", Version=");
                 }
             }
@@ -1928,11 +1928,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             completeClassName += firstRawStr;
             string remainingStr = classFullName.Substring(firstIndexOfDoubleBracket + 1);
             int indexOfSingleBracket = remainingStr.IndexOf("[");
-            int tmpCounter = 0;
             while (indexOfSingleBracket >= 0 && remainingStr.Length > 1)
             {
-                tmpCounter++;
-                string afterSingleBracketIndex = remainingStr.Substring(0, indexOfSingleBracket + 1);
+                string throughBracket = remainingStr.Substring(0, indexOfSingleBracket + 1);
                 string restOfRemainingStr = remainingStr.Substring(indexOfSingleBracket + 1);
                 // A "[" followed directly by "]" or "[" does not start a type name, so both
                 // characters are copied together before the indicator is inserted.
@@ -1940,9 +1938,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                 {
                     if (restOfRemainingStr.Length > 1)
                     {  // truly have more generics
-                        afterSingleBracketIndex = remainingStr.Substring(0, indexOfSingleBracket + 2);
+                        throughBracket = remainingStr.Substring(0, indexOfSingleBracket + 2);
                         restOfRemainingStr = remainingStr.Substring(indexOfSingleBracket + 2);
-                        completeClassName = completeClassName + afterSingleBracketIndex
+                        completeClassName = completeClassName + throughBracket
                                 + SpcfClass.FullClassNameIndicator;
 
                         remainingStr = restOfRemainingStr;
@@ -1957,7 +1955,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                 }
                 else
                 {
-                    completeClassName = completeClassName + afterSingleBracketIndex
+                    completeClassName = completeClassName + throughBracket
                             + SpcfClass.FullClassNameIndicator;
 
                     remainingStr = restOfRemainingStr;
@@ -2316,7 +2314,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                             true);
                         SpcfMethod setMeth = spcfP.GetSetMethod(
                             true);
-                        bool inheritedFlag = false;
+                        bool hasNonInheritedAccessor = false;
                         // The property counts as having a private accessor when either accessor is
                         // not inherited. The setter is only checked if the getter did not already
                         // decide this.
@@ -2324,19 +2322,19 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                         {
                             MethodInfo methInfo =
                                 ((SpcfMethodImpl)getMeth).EncapsulatedMethod;
-                            inheritedFlag = !IsInheritedBy(methInfo,
+                            hasNonInheritedAccessor = !IsInheritedBy(methInfo,
                                     EncapsulatedType);
                         }
 
-                        if (!inheritedFlag && setMeth != null)
+                        if (!hasNonInheritedAccessor && setMeth != null)
                         {
                             MethodInfo methInfo =
                                 ((SpcfMethodImpl)setMeth).EncapsulatedMethod;
-                            inheritedFlag = !IsInheritedBy(methInfo,
+                            hasNonInheritedAccessor = !IsInheritedBy(methInfo,
                                     EncapsulatedType);
                         }
 
-                        if (inheritedFlag)
+                        if (hasNonInheritedAccessor)
                         {
                             if (!spcfP.MatchesNameAndType(myPropGoodList))
                             {
@@ -2469,24 +2467,24 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                                 SpcfPropertyImpl scp = new SpcfPropertyImpl(found);
                                 SpcfMethod getMeth = scp.GetGetMethod(true);
                                 SpcfMethod setMeth = scp.GetSetMethod(true);
-                                bool inheritedFlag = false;
+                                bool hasNonInheritedAccessor = false;
                                 if (getMeth != null)
                                 {
                                     MethodInfo methInfo =
                                         ((SpcfMethodImpl)getMeth).EncapsulatedMethod;
-                                    inheritedFlag = !IsInheritedBy(methInfo,
+                                    hasNonInheritedAccessor = !IsInheritedBy(methInfo,
                                             EncapsulatedType);
                                 }
 
-                                if (!inheritedFlag && setMeth != null)
+                                if (!hasNonInheritedAccessor && setMeth != null)
                                 {
                                     MethodInfo methInfo =
                                         ((SpcfMethodImpl)setMeth).EncapsulatedMethod;
-                                    inheritedFlag = !IsInheritedBy(methInfo,
+                                    hasNonInheritedAccessor = !IsInheritedBy(methInfo,
                                             EncapsulatedType);
                                 }
 
-                                if (inheritedFlag)
+                                if (hasNonInheritedAccessor)
                                 {
                                     break;
                                 }
@@ -2844,10 +2842,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
         /// <returns>True if all existing accessors are inherited.</returns>
         /// <param name="p">The property to check.</param>
         /// <param name="type">The type in which the property is to be included.</param>
-        private bool HasNonInheritedAccessor(SpcfProperty p, Type type)
+        private bool HasOnlyInheritedAccessors(SpcfProperty p, Type type)
         {
-            // Despite the name, this returns true only when the property has at least one accessor
-            // and every accessor it has is inherited.
             if (p == null)
                 return false;
 
@@ -2941,10 +2937,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             if (checkTypes)
             {
                 SpcfParamValidator.CheckIsNotNull(argTypes, "argTypes");
-                foreach (Type startClassType in argTypes)
+                foreach (Type argType in argTypes)
                 {
                     SpcfParamValidator.CheckIsNotNull(
-                        startClassType, "argTypes array element");
+                        argType, "argTypes array element");
                 }
             }
 
@@ -2982,15 +2978,15 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                     // name-and-assembly fallback.
                     if (args != null)
                     {
-                        int encapsulatedsLen = args.Length;
-                        types = new Type[encapsulatedsLen];
-                        for (int i = 0; i < encapsulatedsLen; i++)
+                        int argCount = args.Length;
+                        types = new Type[argCount];
+                        for (int i = 0; i < argCount; i++)
                         {
-                            object startClass = args[i];
-                            SpcfParamValidator.CheckIsNotNull(startClass,
+                            object arg = args[i];
+                            SpcfParamValidator.CheckIsNotNull(arg,
                                     "cannot determine type for argument "
                                     + i + " because it is null");
-                            types[i] = startClass.GetType();
+                            types[i] = arg.GetType();
                         }
                     }
                     else
@@ -3215,7 +3211,6 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             if (name.Contains("[L") && name.EndsWith(";"))
             {
                 int idx = name.IndexOf("[L");
-                int idxTwo = name.IndexOf("[");
                 // The form "[Lint;" (length 6, "[L" at 0) gives Substring(2, 6 - 0 - 3) = "int",
                 // the text between "[L" and the trailing ";".
                 string primitiveType = name.Substring(idx + 2, (name.Length - idx) - 3);

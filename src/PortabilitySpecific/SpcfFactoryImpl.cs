@@ -163,8 +163,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific
     /// </summary>
     private SpcfArrayList<T> CreateArrayList30Impl<T>(params object[] p)
     {
-      Type sSpcfArrayList30ImplType2 = this.GetSpcfArrayList30ImplType();
-      Type type = sSpcfArrayList30ImplType2.MakeGenericType(typeof(T));
+      Type genericDefinition = this.GetSpcfArrayList30ImplType();
+      Type type = genericDefinition.MakeGenericType(typeof(T));
       System.Reflection.BindingFlags bindingFlags =
           System.Reflection.BindingFlags.Public
         | System.Reflection.BindingFlags.Instance;

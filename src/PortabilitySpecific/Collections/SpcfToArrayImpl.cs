@@ -209,14 +209,14 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
 		/// of the correct size and type is returned.
 		/// </summary>
 		/// <param name="a"> The array to reuse if large enough. </param>
-		/// <param name="requestdSized"> The requested size. </param>
+		/// <param name="requestedSize"> The requested size. </param>
 		/// <returns> The initialized array. </returns>
-		private static E[] InitializeArray<E>(E[] a, int requestdSized)
+		private static E[] InitializeArray<E>(E[] a, int requestedSize)
 		{
 			E[] result = a;
 			// An empty request returns the caller's array, cleared, even when it has room, so the
 			// caller always gets their own array back.
-			if (requestdSized == 0)
+			if (requestedSize == 0)
 			{
 				if (result.Length > 0)
 				{
@@ -227,11 +227,11 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
 				}
 				return result;
 			}
-			if (result.Length < requestdSized)
+			if (result.Length < requestedSize)
 			{
 				// The new array takes the runtime element type of the caller's array, which can be
 				// more derived than E, so storing an incompatible element can still fail later.
-				result = (E[]) Array.CreateInstance(a.GetType().GetElementType(), requestdSized);
+				result = (E[]) Array.CreateInstance(a.GetType().GetElementType(), requestedSize);
 			}
 			else
 			{

@@ -221,8 +221,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
 		{
 			// Both the clone and this map get their own tree, each produced by RBTree.Clone;
 			// whether entries are deep-copied depends on that method.
-			RBTree<K, V> tempriginalMapThirdPartyReference = (RBTree<K, V>) mThirdPartyTreeMap.Clone();
-			return new SpcfTreeMapImpl<K, V>(tempriginalMapThirdPartyReference);
+			RBTree<K, V> clonedTree = (RBTree<K, V>) mThirdPartyTreeMap.Clone();
+			return new SpcfTreeMapImpl<K, V>(clonedTree);
 		}
 
 		/// <seealso cref="SpcfTreeMap#containsKey(K)" </seealso>

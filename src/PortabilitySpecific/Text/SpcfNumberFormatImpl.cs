@@ -160,7 +160,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
             }
 
             int index = 0;
-            int mPercentChar = 0; // valid only if 1, else error
+            int percentCount = 0; // valid only if 1, else error
             char c;
 
             // Parse and assembles the prefix portion of the pattern
@@ -181,7 +181,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                 else if (c == mLocale.NumberFormat.PercentSymbol[0])
                 {
                     // save position for error checking when converting number
-                    mPercentChar++;
+                    percentCount++;
                 }
                 else
                 {
@@ -305,7 +305,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                 else if (c == mLocale.NumberFormat.PercentSymbol[0])
                 {
                     // save position for error checking when converting number
-                    mPercentChar++;
+                    percentCount++;
                 }
                 else
                 {
@@ -316,7 +316,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
 
 
             // Make sure there are not to many percent signs
-            if (mPercentChar >= 2)
+            if (percentCount >= 2)
             {
                 return ("Pattern '" + pattern + "' contains multiple " + mLocale.NumberFormat.PercentSymbol + " chars");
             }

@@ -234,7 +234,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
                 // failure midway leaves this list unchanged, and a list can add its own elements
                 // because the iterator walks the original while the clone grows.
                 SpcfArrayListImpl<T> newList = (SpcfArrayListImpl<T>)this.Clone();
-                ISpcfIterator<T> listIterator = (ISpcfIterator<T>)collection.Iterator;
+                ISpcfIterator<T> listIterator = collection.Iterator;
                 SpcfParamValidator.CheckIsNotNull(listIterator, "list iterator");
                 while (listIterator.HasNext())
                 {
@@ -509,7 +509,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
             }
             else
             {
-                return (object[])(Array)SpcfToArrayImpl.ToArray<T>(this);
+                return SpcfToArrayImpl.ToArray<T>(this);
             }
         }
 

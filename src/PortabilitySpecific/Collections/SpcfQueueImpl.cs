@@ -78,7 +78,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
         public override T Dequeue() {
             // An empty queue makes Dequeue throw InvalidOperationException, which is not turned
             // into a portable exception here.
-            return (T)mThirdPartyQueue.Dequeue();
+            return mThirdPartyQueue.Dequeue();
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
         /// <returns></returns>
         public override T Peek() {
             // An empty queue makes Peek throw InvalidOperationException, the same as Dequeue.
-            return (T)mThirdPartyQueue.Peek();
+            return mThirdPartyQueue.Peek();
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
             {
                 for (int i = 0; i < size; i++)
                 {
-                    T to = (T)mThirdPartyQueue.Dequeue();
+                    T to = mThirdPartyQueue.Dequeue();
                     // Only the first match is dropped. Later equal elements have b already true
                     // and go back into the queue.
                     if (!EqualityComparer<T>.Default.Equals(to, obj) || b)

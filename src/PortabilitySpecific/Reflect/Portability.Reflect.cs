@@ -57,7 +57,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             	
             	// Takes the text between "[L" and the final ";", so "[Ljava.lang.String;" yields
             	// "java.lang.String".
-            	translatedTypeName = name.Substring(c+2, name.Length - c - 3).ToString();
+            	translatedTypeName = name.Substring(c+2, name.Length - c - 3);
             	// Primitive element names are never translated in array form; the input is
             	// returned unchanged.
             	if (IsJavaPrimitiveType(translatedTypeName))
@@ -68,7 +68,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
             if (!name.Contains("[L") && name.EndsWith("[]") && name.Length > 2)
             {
            	int ArrayPosition = name.IndexOf("[]");
-               	arraySuffix = (name.Substring(ArrayPosition, name.Length - (ArrayPosition)).ToString());
+               	arraySuffix = (name.Substring(ArrayPosition, name.Length - (ArrayPosition)));
                	translatedTypeName =  name.Substring(0, ArrayPosition);
                	if (IsJavaPrimitiveType(translatedTypeName))
                		return name;

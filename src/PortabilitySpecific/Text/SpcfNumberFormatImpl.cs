@@ -432,7 +432,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
 
             // divide by 100 if the % sign was originally there
             if (isPercent)
-                returnLong = Convert.ToInt64(returnLong / 100);
+                returnLong = returnLong / 100;
 
             return returnLong;
         }

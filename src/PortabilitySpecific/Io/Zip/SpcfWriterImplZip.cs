@@ -145,7 +145,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Io.Zip
                 }
                 else
                 {
-                    this.mPlatformSpecific.DateTime = ((Intuit.Jalrato.Foundations.PortabilitySpecific.Util.SpcfCalendarImpl)(value as Intuit.Jalrato.Foundations.PortabilitySpecific.Util.SpcfCalendarImpl)).ToSpecific();
+                    this.mPlatformSpecific.DateTime = (value as Intuit.Jalrato.Foundations.PortabilitySpecific.Util.SpcfCalendarImpl).ToSpecific();
                 }
 
             }

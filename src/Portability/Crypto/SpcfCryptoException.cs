@@ -38,10 +38,9 @@ namespace Intuit.Jalrato.Foundations.Portability.Crypto
         /// </summary>
         static SpcfCryptoException()
         {
-            SpcfPortabilityErrorEnum errorEnum = SpcfPortabilityErrorEnum.CryptoError;
             // The catalogue is read only here; every later default-message constructor reuses this
             // one string.
-            sMessage = GetDefaultMessage( errorEnum.Id );
+            sMessage = GetDefaultMessage( SpcfPortabilityErrorEnum.CryptoError.Id );
         }
 
         public SpcfCryptoException()

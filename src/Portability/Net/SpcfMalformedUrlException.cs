@@ -40,8 +40,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Net
         /// </summary>
         static SpcfMalformedUrlException()
         {
-            SpcfPortabilityErrorEnum errorEnum = SpcfPortabilityErrorEnum.MalformedUrl;
-            sMessage = GetDefaultMessage( errorEnum.Id );
+            sMessage = GetDefaultMessage( SpcfPortabilityErrorEnum.MalformedUrl.Id );
         }
 
         /// <summary>

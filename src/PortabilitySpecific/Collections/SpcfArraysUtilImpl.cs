@@ -660,8 +660,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
         {
             get
             {
-				SpcfIteratorImpl<T> iter = new SpcfIteratorImpl<T>(mThirdPartyCollection.GetEnumerator());
-                return iter;
+				return new SpcfIteratorImpl<T>(mThirdPartyCollection.GetEnumerator());
             }
         }
 

@@ -235,12 +235,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
             if (!(mThirdPartyDictionary is ICloneable))
                 throw new SpcfUnsupportedOperationException("third party obj is not cloneable");
 
-            SpcfHashMapImpl<K,V> clonedMap;
             // The copy is shallow, and the cloneable dictionary keeps its comparer, so the clone
             // looks up keys the same way as the original.
             IDictionary<K, V> newObj = (IDictionary<K, V>)((ICloneable)mThirdPartyDictionary).Clone();
-            clonedMap = new SpcfHashMapImpl<K, V>(newObj);
-            return clonedMap;
+            return new SpcfHashMapImpl<K, V>(newObj);
         }
 
         /// <summary>

@@ -2353,8 +2353,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                 int cnt = 0;
                 foreach (SpcfProperty p in propGoodList)
                 {
-                    SpcfProperty prop = p;
-                    retArray[cnt++] = prop;
+                    retArray[cnt++] = p;
                 }
 
                 return retArray;
@@ -2712,8 +2711,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                 return false;
             }
 
-            MethodAttributes attr1 = m.Attributes;
-            int attr = (int)attr1;
+            int attr = (int)m.Attributes;
             Type methodAttrType = typeof(MethodAttributes);
             FieldInfo[] atts = methodAttrType.GetFields(BindingFlags.Static | BindingFlags.Public);
             for (int i = 0; i < atts.Length; i++)
@@ -2767,8 +2765,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                 return false;
             }
 
-            FieldAttributes attr1 = f.Attributes;
-            int attr = (int)attr1;
+            int attr = (int)f.Attributes;
             Type fieldAttrType = typeof(FieldAttributes);
             FieldInfo[] atts = fieldAttrType.GetFields(BindingFlags.Static | BindingFlags.Public);
             for (int i = 0; i < atts.Length; i++)

@@ -397,10 +397,8 @@ namespace  Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
 			// Reads all attributes, inherited ones included, and returns the first whose type
 			// equals the requested one; later matches are ignored.
 			SpcfAnnotation[] a = Annotations;
-			SpcfAnnotation s;
-			foreach (SpcfAnnotation s_loopVariable in a)
+			foreach (SpcfAnnotation s in a)
 			{
-				s = s_loopVariable;
 				if (s.AnnotationType().Equals(type))
 				{
 					return s;

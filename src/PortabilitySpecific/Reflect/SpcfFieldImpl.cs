@@ -305,10 +305,8 @@ namespace  Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
 			// All attributes, inherited ones included, are searched, and the first whose type
 			// matches exactly is returned.
 			SpcfAnnotation[] a = Annotations;
-			SpcfAnnotation s;
-			foreach (SpcfAnnotation s_loopVariable in a)
+			foreach (SpcfAnnotation s in a)
 			{
-				s = s_loopVariable;
 				if (s.AnnotationType().Equals(type))
 				{
 					return s;

@@ -440,10 +440,8 @@ namespace  Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
 			Intuit.Jalrato.Foundations.Portability.SpcfParamValidator.CheckIsNotNull(mEncapsulatedMethod,"encapsulated method");
 			Intuit.Jalrato.Foundations.Portability.SpcfParamValidator.CheckIsNotNull(type,"type");
 			SpcfAnnotation[] a = Annotations;
-			SpcfAnnotation s;
-			foreach (SpcfAnnotation s_loopVariable in a)
+			foreach (SpcfAnnotation s in a)
 			{
-				s = s_loopVariable;
 				if (s.AnnotationType().Equals(type))
 				{
 					return s;

@@ -456,8 +456,6 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                 return dateTimeText;
             }
 
-            string str = dateTimeText;
-
             StringBuilder formattedDateTime = new StringBuilder();
 
             // Character count of the pattern string excluding quoted string symbols.

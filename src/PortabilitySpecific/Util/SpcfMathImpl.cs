@@ -181,9 +181,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
 
         protected override string DoToStringUnrounded(double a)
         {
-            double tmp = a;
             // The "R" round-trip format gives a string that parses back to the same double.
-            return tmp.ToString("R");
+            return a.ToString("R");
         }
 
         protected override double GetLog(double a) { return Math.Log(a); }

@@ -634,8 +634,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
 			}
 
 			//Set time value in UTC as Epoch
-			DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0, 0, GetGregorianCalendarInstance(), DateTimeKind.Utc);
-			dt = dt.AddMilliseconds(milliseconds);
+			DateTime dt = Epoch.AddMilliseconds(milliseconds);
 			CheckDateRange(dt);
 
 			//Convert it to local time when a local calendar is requested

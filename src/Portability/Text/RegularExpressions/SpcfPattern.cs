@@ -19,7 +19,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Text.RegularExpressions {
     public static SpcfPattern CreateInstance(string regex, int options) {
       return SpcfFactory.Instance.CreateRegexPattern(regex, options) ;
     }
-    protected SpcfPattern(string regex) : this(regex, 0) {
+    protected SpcfPattern(string regex) : this(regex, None) {
     }
     private int mOptions = 0 ;
     protected SpcfPattern(string regex, int options) {

@@ -25,7 +25,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text.RegularExpressions
         /// Compiles a Regular Expression into a Pattern without options.
         /// </summary>
         /// <param name="regex">an uncompiled Regular Expression to compile into a Pattern.</param>
-        public SpcfPatternImpl(string regex) : this(regex, 0) { }
+        public SpcfPatternImpl(string regex) : this(regex, None) { }
 
         /// <summary>
         /// Compiles a Regular Expression into a Pattern using a set of option flags.
@@ -39,19 +39,19 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text.RegularExpressions
             // Bits 1, 2, 4 and 8 map to IgnoreCase, Singleline, Multiline and
             // IgnorePatternWhitespace; other bits are ignored. For example, options 5 gives
             // IgnoreCase | Multiline.
-            if ((options & 1) == 1)
+            if ((options & CaseInsensitive) == CaseInsensitive)
             {
                 flags |= RegexOptions.IgnoreCase;
             }
-            if ((options & 2) == 2)
+            if ((options & SingleLine) == SingleLine)
             {
                 flags |= RegexOptions.Singleline;
             }
-            if ((options & 4) == 4)
+            if ((options & MultiLine) == MultiLine)
             {
                 flags |= RegexOptions.Multiline;
             }
-            if ((options & 8) == 8)
+            if ((options & Comments) == Comments)
             {
                 flags |= RegexOptions.IgnorePatternWhitespace;
             }

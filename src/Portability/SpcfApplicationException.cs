@@ -426,12 +426,12 @@ namespace Intuit.Jalrato.Foundations.Portability
             {
                 // Walks the chain to the deepest exception; with no inner exception this instance
                 // itself is returned.
-                System.Exception mostInned = this;
-                while (mostInned.InnerException != null)
+                System.Exception mostInner = this;
+                while (mostInner.InnerException != null)
                 {
-                    mostInned = mostInned.InnerException;
+                    mostInner = mostInner.InnerException;
                 }
-                return mostInned;
+                return mostInner;
             }
         }
 

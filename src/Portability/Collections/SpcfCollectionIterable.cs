@@ -51,20 +51,20 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
             while (hasNext)
             {
                 T o = i.Current;
-                bool isa = false;
+                bool isSelf = false;
                 try
                 {
                     // An element equal to this collection is printed as a placeholder, so a
                     // collection holding itself does not recurse forever.
                     SpcfCollectionIterable<T> c = o as SpcfCollectionIterable<T>;
-                    if (c == this) isa = true;
+                    if (c == this) isSelf = true;
                 }
                 catch (System.Exception)
                 {
                 }
 
                 // A null element prints as "null" instead of throwing on ToString.
-                buf.Append(isa ? "(this Collection)": o == null? "null" : o.ToString());
+                buf.Append(isSelf ? "(this Collection)": o == null? "null" : o.ToString());
                 hasNext = i.MoveNext();
                 if (hasNext)
                     buf.Append(", ");

@@ -24,12 +24,12 @@ namespace Intuit.Jalrato.Foundations.Portability.Io
 		/// Used only by the parameterless constructor; the other constructors pass their own
 		/// message or inner exception.
 		/// </summary>
-		private static string mMessage = "Directory already exists.";
+		private static string sMessage = "Directory already exists.";
 
 		/// <summary>
 		///	Default Constructor. 
 		/// </summary>
-		public SpcfDirAlreadyExistsException() : base(mMessage)
+		public SpcfDirAlreadyExistsException() : base(sMessage)
 		{
 		}
 		

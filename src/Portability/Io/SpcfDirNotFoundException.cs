@@ -24,12 +24,12 @@ namespace Intuit.Jalrato.Foundations.Portability.Io
 		/// Used only by the parameterless constructor; the other constructors pass their own
 		/// message or inner exception.
 		/// </summary>
-		private static string mMessage = "Directory not found.";
+		private static string sMessage = "Directory not found.";
 
 		/// <summary>
 		///	Default Constructor. 
 		/// </summary>
-		public SpcfDirNotFoundException() : base(mMessage)
+		public SpcfDirNotFoundException() : base(sMessage)
 		{
 		}
 		

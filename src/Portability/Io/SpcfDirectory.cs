@@ -21,12 +21,12 @@ namespace Intuit.Jalrato.Foundations.Portability.Io
 		/// </summary>
 		public static SpcfDirectory CreateInstance (string path, string name)
 		{
-			string fieldSeparator = SpcfSystem.FileSeparator;
+			string fileSeparator = SpcfSystem.FileSeparator;
 			string newPath = path;
-			if (!newPath.EndsWith(fieldSeparator))
-				newPath += fieldSeparator;
-			if (name.Contains(fieldSeparator))
-				name = name.Substring(name.LastIndexOf(fieldSeparator));
+			if (!newPath.EndsWith(fileSeparator))
+				newPath += fileSeparator;
+			if (name.Contains(fileSeparator))
+				name = name.Substring(name.LastIndexOf(fileSeparator));
 			newPath += name;
 			return SpcfFactory.Instance.CreateDirectory(newPath);
 		}

@@ -177,14 +177,14 @@ namespace Intuit.Jalrato.Foundations.Portability.Io
 			// or negative. The sum is taken as a long so it cannot overflow. Capacity grows to at
 			// least double: with capacity 32 and 40 needed, it grows to 64; with 100 needed, it
 			// grows to 100.
-			long ammountRequested = mCount + (long)additional;
+			long amountRequested = mCount + (long)additional;
 			long actualSize = mBuffer.Length;
 
 			//When at capacity, double the ammount of the buffer initially. 
-			if (ammountRequested > actualSize)
+			if (amountRequested > actualSize)
 			{
 				long newSize = actualSize * 2;
-				if (newSize < ammountRequested) newSize = ammountRequested;
+				if (newSize < amountRequested) newSize = amountRequested;
 				// Sizes equal to Int32.MaxValue are rejected too.
 				if (newSize >= MaximumBufferSize) throw new SpcfIOException("Memory stream exceeds maximum size allowed.");
 				mBuffer = SpcfArraysUtil.Resize<byte>(mBuffer, (int)newSize);

@@ -65,10 +65,10 @@ namespace Intuit.Jalrato.Foundations.Portability.Io
 		public override char ReadChar()
 		{
 			if (null == mStringBuilder) throw new SpcfIOException();
-			int totalChars = mStringBuilder.Length - mCurrentPosition;
+			int remainingChars = mStringBuilder.Length - mCurrentPosition;
 			// Unlike Read and ReadLine, running out of data here throws rather than returning a
 			// sentinel, since every char value is valid.
-			if (totalChars <= 0)
+			if (remainingChars <= 0)
 				throw new SpcfEofException();
 			char readChar = mStringBuilder.CharAt(mCurrentPosition); 
 			++mCurrentPosition;

@@ -294,7 +294,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Reflect
         /// <summary>
         /// Validates a string against patterns for types.
         /// </summary>
-        private static bool IsVaildPortableRepresentation(string typeStr)
+        private static bool IsValidPortableRepresentation(string typeStr)
         {
             // Used as the gate before any parsing. Strings that fail it are rejected with
             // SpcfInvalidTypeStringException before the environment implementation sees them.
@@ -302,7 +302,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Reflect
             return lMatcher.Find();
         }
 
-        #region Chomps
+        #region Object Utility
         /// <summary>
         /// Wrapper of the method GetClassNameForObject.
         /// </summary>
@@ -316,7 +316,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Reflect
         }
         #endregion
 
-        #region Qubixes
+        #region Static Wrappers
         #region Native Types Utility
         /// <summary>
         /// Wrapper of the method DoGetFullName.
@@ -516,7 +516,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Reflect
         public static SpcfClass GetSpcfType(string portableTypeStr)
         {
             // Validation comes first, so a malformed string never reaches DoGetSpcfType.
-            if ( !IsVaildPortableRepresentation( portableTypeStr ) )
+            if ( !IsValidPortableRepresentation( portableTypeStr ) )
             {
                 throw new SpcfInvalidTypeStringException( portableTypeStr );
             }
@@ -539,7 +539,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Reflect
             SpcfParamValidator.CheckIsNotNull( portableTypeStr,
                 "portableTypeStr" );
 
-            if ( !IsVaildPortableRepresentation( portableTypeStr ) )
+            if ( !IsValidPortableRepresentation( portableTypeStr ) )
             {
                 throw new SpcfInvalidTypeStringException( portableTypeStr );
             }
@@ -554,14 +554,14 @@ namespace Intuit.Jalrato.Foundations.Portability.Reflect
                 string fullClassNameIndicator = FullClassNameIndicator;
                 // Uses the first occurrence. In a generic string, later occurrences belong to the
                 // type parameters.
-                int tmpIndex = portableTypeStr.IndexOf( fullClassNameIndicator );
+                int fullClassNameIndicatorLoc = portableTypeStr.IndexOf( fullClassNameIndicator );
 
                 // At least this many characters must follow "FullClassName=". For a 20-character
                 // string the indicator must start before index 20 - 14 - 1 = 5.
                 int fullClassNameLastSymbolLength = 1;
 
                 if (
-                    tmpIndex < 0 || tmpIndex >= portableTypeStr.Length
+                    fullClassNameIndicatorLoc < 0 || fullClassNameIndicatorLoc >= portableTypeStr.Length
                         - fullClassNameIndicator.Length
                         - fullClassNameLastSymbolLength )
                 {
@@ -600,7 +600,7 @@ namespace Intuit.Jalrato.Foundations.Portability.Reflect
                     // The class name runs from just past "FullClassName=" up to the start of ",
                     // AssemblySimpleName=". For generic types it keeps the "`n[...]" part and any
                     // array suffix.
-                    fullClassName = typeStrWithoutAssembly.Substring( tmpIndex +
+                    fullClassName = typeStrWithoutAssembly.Substring( fullClassNameIndicatorLoc +
                         fullClassNameIndicator.Length );
                 }
                 else

@@ -93,10 +93,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
             // Values with more than 8 fractional digits are rounded half-up to 8; more than 13
             // integer digits give an infinity.
             mDecimal = new BigDecimal(decimalVar);
-            if (mDecimal.scale() > 8)
+            if (mDecimal.scale() > MaxScale)
             {
                 // some loss of precision will be accepted
-                mDecimal = mDecimal.setScale(8, BigDecimal.ROUND_HALF_UP);
+                mDecimal = mDecimal.setScale(MaxScale, BigDecimal.ROUND_HALF_UP);
             }
 
             if (IsOverflow(mDecimal))
@@ -131,10 +131,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
             // Same 8-digit half-up rounding and overflow mapping as the decimal constructor,
             // applied to whatever BigDecimal makes of the double.
             mDecimal = new BigDecimal(decimalVar);
-            if (mDecimal.scale() > 8)
+            if (mDecimal.scale() > MaxScale)
             {
                 // some loss of precision will be accepted
-                mDecimal = mDecimal.setScale(8, BigDecimal.ROUND_HALF_UP);
+                mDecimal = mDecimal.setScale(MaxScale, BigDecimal.ROUND_HALF_UP);
             }
 
             if (IsOverflow(mDecimal))
@@ -480,7 +480,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
                 // extracting scale from 4 lowest bits of header
                 Int32 scale = bytes[0] & 15;
                 // scale could be from 0 to 8 only, setting maximum scale
-                if (scale > 8)
+                if (scale > MaxScale)
                 {
                     // The four scale bits can hold up to 15, but only 0-8 are valid.
                     throw new Intuit.Jalrato.Foundations.Portability.SpcfIllegalArgumentException();
@@ -597,7 +597,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
             {
                 // Scale is checked only for finite values; overflowing inputs return before
                 // reaching this check.
-                if (scale < 0 || scale > 8)
+                if (scale < 0 || scale > MaxScale)
                 {
                     throw new Intuit.Jalrato.Foundations.Portability.SpcfIllegalArgumentException();
                 }
@@ -662,7 +662,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
         {
             // Scale 0-8 is checked before the type test, so an invalid scale throws even for NaN
             // or infinity.
-            if (scale < 0 || scale > 8)
+            if (scale < 0 || scale > MaxScale)
             {
                 throw new Intuit.Jalrato.Foundations.Portability.SpcfIllegalArgumentException();
             }
@@ -724,7 +724,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
         {
             Intuit.Jalrato.Foundations.Portability.SpcfParamValidator.CheckIsNotNull(roundingType, "roundingType");
 
-            if (scale < 0 || scale > 8)
+            if (scale < 0 || scale > MaxScale)
             {
                 throw new Intuit.Jalrato.Foundations.Portability.SpcfIllegalArgumentException();
             }
@@ -917,7 +917,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
         private static bool IsOverflow(BigDecimal bigDecimal)
         {
             // 13 digits in integer part
-            if (bigDecimal.getMantissa().Length - bigDecimal.scale() > 13)
+            if (bigDecimal.getMantissa().Length - bigDecimal.scale() > MaxIntDigits)
             {
                 SignalError(bigDecimal.signum() > 0
                     ? PositiveInfinityType : NegativeInfinityType);
@@ -1049,7 +1049,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
             return Multiply(
                 val,
                 Intuit.Jalrato.Foundations.Portability.Util.SpcfMath.Abs(
-                    Intuit.Jalrato.Foundations.Portability.Util.SpcfMath.Min(8, Scale + val.Scale)),
+                    Intuit.Jalrato.Foundations.Portability.Util.SpcfMath.Min(MaxScale, Scale + val.Scale)),
                     Intuit.Jalrato.Foundations.Portability.Util.SpcfDecimal.SpcfRoundingType.HalfUp);
         }
 
@@ -1067,7 +1067,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
             Intuit.Jalrato.Foundations.Portability.SpcfParamValidator.CheckIsNotNull(roundingType, "roundingType");
 
             // The scale range is checked before operand types, so it throws even for NaN operands.
-            if (scale < 0 || scale > 8)
+            if (scale < 0 || scale > MaxScale)
             {
                 throw new Intuit.Jalrato.Foundations.Portability.SpcfIllegalArgumentException();
             }
@@ -1162,7 +1162,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
             Intuit.Jalrato.Foundations.Portability.SpcfParamValidator.CheckIsNotNull(val, "val");
             Intuit.Jalrato.Foundations.Portability.SpcfParamValidator.CheckIsNotNull(roundingType, "roundingType");
 
-            if (scale < 0 || scale > 8)
+            if (scale < 0 || scale > MaxScale)
             {
                 throw new Intuit.Jalrato.Foundations.Portability.SpcfIllegalArgumentException();
             }
@@ -1685,10 +1685,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
             // Rounding happens before the overflow check, so a carry from rounding is counted.
             // Example: 9999999999999.999999999 becomes 10000000000000.00000000, which then
             // overflows.
-            if (mDecimal.scale() > 8)
+            if (mDecimal.scale() > MaxScale)
             {
                 // some lose of precision will be accepted
-                mDecimal = mDecimal.setScale(8, BigDecimal.ROUND_HALF_UP);
+                mDecimal = mDecimal.setScale(MaxScale, BigDecimal.ROUND_HALF_UP);
             }
 
             // final overflow check

@@ -99,13 +99,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
                 mDecimal = mDecimal.setScale(MaxScale, BigDecimal.ROUND_HALF_UP);
             }
 
-            if (IsOverflow(mDecimal))
-            {
-                mType = mDecimal.signum() < 0
-                            ? SpcfDecimalImpl.NegativeInfinityType : SpcfDecimalImpl.PositiveInfinityType;
-
-                mDecimal = null;
-            }
+            SetInfinityIfOverflow();
         }
 
         /// <summary>
@@ -137,13 +131,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
                 mDecimal = mDecimal.setScale(MaxScale, BigDecimal.ROUND_HALF_UP);
             }
 
-            if (IsOverflow(mDecimal))
-            {
-                mType = mDecimal.signum() < 0
-                            ? SpcfDecimalImpl.NegativeInfinityType : SpcfDecimalImpl.PositiveInfinityType;
-
-                mDecimal = null;
-            }
+            SetInfinityIfOverflow();
         }
 
         /// <summary>
@@ -155,13 +143,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
             mType = ValidNumberType;
             mDecimal = new BigDecimal(decimalVar);
 
-            if (IsOverflow(mDecimal))
-            {
-                mType = mDecimal.signum() < 0
-                            ? SpcfDecimalImpl.NegativeInfinityType : SpcfDecimalImpl.PositiveInfinityType;
-
-                mDecimal = null;
-            }
+            SetInfinityIfOverflow();
         }
 
         /// <summary>
@@ -1692,10 +1674,18 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
             }
 
             // final overflow check
+            SetInfinityIfOverflow();
+        }
+
+        /// <summary>
+        /// Makes this instance the infinity of its sign when mDecimal has more than MaxIntDigits
+        /// integer digits. IsOverflow has already raised the signal; mDecimal is cleared because
+        /// non-numbers never use it.
+        /// </summary>
+        private void SetInfinityIfOverflow()
+        {
             if (IsOverflow(mDecimal))
             {
-                // IsOverflow has already raised the signal; mDecimal is cleared because
-                // non-numbers never use it.
                 mType = mDecimal.signum() < 0
                             ? SpcfDecimalImpl.NegativeInfinityType : SpcfDecimalImpl.PositiveInfinityType;
 

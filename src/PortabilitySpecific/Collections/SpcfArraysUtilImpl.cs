@@ -605,21 +605,14 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Collections
 	    {
             // Any exception during the scan, such as the collection changing during
             // enumeration, is passed on to the caller.
-            try
+            foreach (T temp in mThirdPartyCollection)
             {
-                foreach (T temp in mThirdPartyCollection)
+                // EqualityComparer.Default treats two nulls as equal, so Contains(null) finds
+                // a null element held by the collection.
+                if (EqualityComparer<T>.Default.Equals(obj, temp))
                 {
-                    // EqualityComparer.Default treats two nulls as equal, so Contains(null) finds
-                    // a null element held by the collection.
-                    if (EqualityComparer<T>.Default.Equals(obj, temp))
-                    {
-                        return true;
-                    }
+                    return true;
                 }
-            }
-            catch (System.Exception)
-            {
-                throw;
             }
 		    
 		    return false;

@@ -124,6 +124,8 @@ namespace Portability.Tests
 			Assert.Equal("bcd", new string(dst));
 			Assert.Equal("x-y-z", SpcfStringUtil.GetReplaceAll("x1y22z", "[0-9]+", "-", false));
 			Assert.Equal("a+b.c", SpcfStringUtil.GetReplaceFirst("a.b.c", ".", "+", true));
+			Assert.Equal("[a]-[b]", SpcfStringUtil.GetReplaceAll("a-b", "(\\w)", "[$1]", false));
+			Assert.Equal("b=a", SpcfStringUtil.GetReplaceFirst("a=b", "(\\w)=(\\w)", "$2=$1", false));
 			Assert.Equal(new[] { "a", "b", "c" }, SpcfStringUtil.Split("a,b;c", "[,;]", 0, false));
 			Assert.Equal("\u00c9LAN", SpcfStringUtil.ToUpperCase("\u00e9lan", SpcfLocaleInfo.French));
 			Assert.Equal("\u00e9lan", SpcfStringUtil.ToLowerCase("\u00c9LAN", SpcfLocaleInfo.French));

@@ -82,10 +82,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific
 			regex = ValidateAndTransformRegex(regex, escapeMetaCharacters);			
 			try
 			{
-				// ExplicitCapture makes unnamed parentheses non-capturing, so only named groups
-				// can be referred to in the replacement. A numbered reference such as $1 then does
-				// not refer to a parenthesised group.
-				Regex re = new Regex(regex, RegexOptions.ExplicitCapture);
+				// Unnamed parentheses capture, so a numbered reference such as $1 in the
+				// replacement refers to a parenthesised group.
+				Regex re = new Regex(regex);
 				String str = re.Replace(s, replacement);
 				return str;
 			}
@@ -106,7 +105,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific
 			regex = ValidateAndTransformRegex(regex, escapeMetaCharacters);					
 			try
 			{
-				Regex re = new Regex(regex, RegexOptions.ExplicitCapture);
+				Regex re = new Regex(regex);
 				// A count of 1 replaces only the leftmost match.
 				String str = re.Replace(s, replacement, 1);
 				return str;

@@ -40,6 +40,10 @@ namespace Portability.Tests
 			string iso = SpcfDateFormat.Format(date, SpcfDateTimeEnum.Iso8601);
 			Assert.Equal("2005-12-30T13:52:06.593Z", iso);
 			Assert.Equal(date.TimeInMilliseconds, SpcfDateFormat.Parse(iso, SpcfDateTimeEnum.Iso8601).TimeInMilliseconds);
+			SpcfDateFormat isoFormat = SpcfDateFormat.CreateInstance(SpcfLocaleInfo.EnglishUs);
+			isoFormat.SetPattern(SpcfDateTimeEnum.Iso8601);
+			isoFormat.Parse("2005-12-30T13:52Z");
+			Assert.Equal(iso, isoFormat.Format(date));
 			Assert.Equal("Fri, 30 Dec 2005 13:52:06 GMT", SpcfDateFormat.Format(date, SpcfDateTimeEnum.Rfc1123));
 
 			Assert.Equal("30.12.05 13:52", SpcfDateFormat.Format(date, "dd.MM.yy HH:mm"));
@@ -58,6 +62,8 @@ namespace Portability.Tests
 			// Only the digit placeholders after the last ',' set the group size.
 			us.SetPattern("#,##0%");
 			Assert.Equal("1,234,568%", us.Format(12345.678));
+			us.SetPattern("#0.00 %");
+			Assert.Equal("12.50 %", us.Format(0.125));
 
 			// The pattern symbols stay ',' and '.' whatever the locale's separators are.
 			SpcfLocaleInfo french = SpcfLocaleInfo.GetLocaleInfoFromString("fr", null);

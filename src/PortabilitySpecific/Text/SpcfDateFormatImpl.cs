@@ -608,7 +608,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
         /// whole text against a matching regular expression, and returns the milliseconds parsed
         /// from after the '.'.
         /// </summary>
-        private int CompileISO8601PatternForParsing(ref string dateTimeText)
+        private int CompileISO8601PatternForParsing(ref string dateTimeText, out string parsePattern)
         {            
             string workingDateText = dateTimeText;
             string millisecondsText = null;
@@ -698,9 +698,9 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                 throw new SpcfFormatException("Not a valid JALRATO-F supported ISO8601 formatted date-time string.");
             }
 
-            // This overwrites the compiled pattern held by the instance, so a later Format uses
-            // the layout chosen by this parse rather than the one compiled from "s" or "S".
-            mCompiledPattern = compiledPattern.ToString();
+            // The layout chosen for this parse is handed back; the compiled pattern held by the
+            // instance stays the one compiled from "s" or "S" for a later Format.
+            parsePattern = compiledPattern.ToString();
 
             return milliseconds;
         }
@@ -735,12 +735,13 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
             {
                 string workingText = text;
                 int milliseconds = 0;
+                string parsePattern = mCompiledPattern;
 
                 // The ISO 8601 patterns are parsed with a layout chosen from the shape of the
                 // input, not with the compiled "s" layout.
                 if (mUserPattern == "s" || mUserPattern == "S")
                 {
-                    milliseconds = CompileISO8601PatternForParsing(ref workingText);
+                    milliseconds = CompileISO8601PatternForParsing(ref workingText, out parsePattern);
                 }
 
                 // parse using the compiled pattern to complete parsing
@@ -749,14 +750,14 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                 {
                     // NoCurrentDateDefault makes a time-only text parse to 0001-01-01 rather than
                     // today's date; the check below depends on that.
-                    date = DateTime.ParseExact(workingText, mCompiledPattern, mLocale, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite | DateTimeStyles.AllowInnerWhite | DateTimeStyles.NoCurrentDateDefault);
+                    date = DateTime.ParseExact(workingText, parsePattern, mLocale, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite | DateTimeStyles.AllowInnerWhite | DateTimeStyles.NoCurrentDateDefault);
                 }
                 catch (FormatException)
                 {
                     // A first failure is retried once on text rebuilt by FixupDateTimeText; a
                     // second FormatException is converted to SpcfFormatException by the outer
                     // catch.
-                    date = DateTime.ParseExact(FixupDateTimeText(mCompiledPattern, workingText), mCompiledPattern, mLocale, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite | DateTimeStyles.AllowInnerWhite | DateTimeStyles.NoCurrentDateDefault);
+                    date = DateTime.ParseExact(FixupDateTimeText(parsePattern, workingText), parsePattern, mLocale, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite | DateTimeStyles.AllowInnerWhite | DateTimeStyles.NoCurrentDateDefault);
                 }
 
                 if (milliseconds > 0)

@@ -296,6 +296,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Text
                 c = pattern[index];
                 if (
                     char.IsLetter(c) 
+                    || c == ' '
                     || c == ')' 
                     || c == '(' 
                     || c == mLocale.NumberFormat.CurrencySymbol[0])

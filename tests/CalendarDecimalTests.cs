@@ -99,6 +99,10 @@ namespace Portability.Tests
 			Assert.Equal("-12.34", SpcfDecimal.CreateInstance(new byte[] { 0x22, 0xD2, 0x04 }).ToString());
 			SpcfDecimal big = D("9999999999999.99999999");
 			Assert.Equal(big.ToString(), SpcfDecimal.CreateInstance(big.ToBytes()).ToString());
+			SpcfDecimal trailingZero = D("1234567890123.45678905");
+			Assert.Equal(trailingZero.ToString(), SpcfDecimal.CreateInstance(trailingZero.ToBytes()).ToString());
+			SpcfDecimal twentyDigits = D("123456789012.34567895");
+			Assert.Equal(twentyDigits.ToString(), SpcfDecimal.CreateInstance(twentyDigits.ToBytes()).ToString());
 
 			Assert.Equal("0.10000000", SpcfDecimal.CreateInstance(0.1).ToString());
 			Assert.Equal(-12L, D("-12.34").IntegerPart);

@@ -316,9 +316,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
 
                     if (mantissaLength > 20)
                     {
-                        // Two trailing digits are packed as a two-digit number (0-99), which fits
-                        // in a signed byte.
-                        byteStream[9] = (SByte)(mantissa[19] * 10 + mantissa[20]);
+                        // Two trailing digits are packed as a two-digit number (10-99), which fits
+                        // in a signed byte; 00-09 are stored as 100-109 so that Init does not take
+                        // them for the single digit of a 20-digit mantissa.
+                        byteStream[9] = (SByte)(mantissa[19] * 10 + mantissa[20] + (mantissa[19] == 0 ? 100 : 0));
                     }
                     else
                     {
@@ -512,8 +513,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Util
                     if (len > 9)
                     {
                         // The trailing digits are appended as text after the restored leading
-                        // digits.
-                        mantissaStr += bytes[9];
+                        // digits; 100-109 stand for the two digits 00-09.
+                        mantissaStr += bytes[9] >= 100 ? (bytes[9] - 100).ToString("00") : bytes[9].ToString();
                     }
 
                     // constructing mantissa as array for BigDecimal

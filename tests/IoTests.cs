@@ -3,8 +3,10 @@ using System.IO;
 using System.Linq;
 using Intuit.Jalrato.Foundations.Portability;
 using Intuit.Jalrato.Foundations.Portability.Io;
+using Intuit.Jalrato.Foundations.Portability.Reflect;
 using Intuit.Jalrato.Foundations.Portability.Text;
 using Intuit.Jalrato.Foundations.PortabilitySpecific.Io;
+using Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect;
 using Xunit;
 
 namespace Portability.Tests
@@ -282,6 +284,16 @@ namespace Portability.Tests
 			string[] expected = Directory.GetFileSystemEntries(root).Select(e => e.Substring(root.Length)).OrderBy(n => n).ToArray();
 			Assert.True(expected.Length > 1);
 			Assert.Equal(expected, SpcfDirectory.List(root).OrderBy(n => n).ToArray());
+		}
+
+		[Fact]
+		public void Slip_EmbeddedResourceIsCopiedByteForByte()
+		{
+			SpcfClassImpl owner = (SpcfClassImpl)SpcfClass.CreateInstance(typeof(SpcfClass));
+			Assert.True(owner.CopyResource("ExceptionStrings.resources", SpcfDirectory.CreateInstance(mRoot), "copy.resources"));
+			MemoryStream expected = new MemoryStream();
+			typeof(SpcfClass).Assembly.GetManifestResourceStream("Intuit.Jalrato.Foundations.Portability.SpcfPortabilityExceptionStrings.resources").CopyTo(expected);
+			Assert.Equal(expected.ToArray(), File.ReadAllBytes(P("copy.resources")));
 		}
 
 		[Fact]

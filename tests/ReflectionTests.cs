@@ -96,6 +96,8 @@ namespace Portability.Tests
         {
             Assert.Equal(typeof(string), SpcfClass.GetType("FullClassName=java.lang.String"));
             Assert.Throws<SpcfClassNotFoundException>(() => SpcfClass.GetType("FullClassName=no.such.Widget"));
+            Assert.Equal(typeof(Dictionary<char, int>), SpcfClass.GetType("",
+                "System.Collections.Generic.Dictionary`2[[FullClassName=java.lang.Character],[FullClassName=java.lang.Integer]]", true));
         }
 
         [Fact]

@@ -1794,16 +1794,14 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                 // resourceName is copied, even if several do.
                 if (name.EndsWith(resourceName))
                 {
-                    StreamReader sreader =
-                        new StreamReader(assembly.GetManifestResourceStream(name));
-                    SpcfWriter writer = SpcfWriter.CreateInstance(
-                                            SpcfFile.OpenForBinaryWriting(targetPATH));
-                    string line;
-                    // Content is copied line by line through a text reader, and the line
-                    // terminators returned by ReadLine are not written.
-                    while ((line = sreader.ReadLine()) != null)
+                    Stream sreader = assembly.GetManifestResourceStream(name);
+                    SpcfStream writer = SpcfFile.OpenForBinaryWriting(targetPATH);
+                    byte[] buffer = new byte[4096];
+                    int count;
+                    // Content is copied byte for byte, so line terminators and binary data stay.
+                    while ((count = sreader.Read(buffer, 0, buffer.Length)) > 0)
                     {
-                        writer.Write(line);
+                        writer.Write(buffer, 0, count);
                     }
 
                     writer.Flush();
@@ -3133,10 +3131,10 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                                                     firstIndexToBreakAt, secondIndexToBreakAt - firstIndexToBreakAt);
                     string translatedFullName = SpcfPortabilityResolver.TranslateTypeFullName(nameToReplace);
                     // Replace changes every occurrence of the segment, not only the one at this
-                    // position. Later segments are searched from secondIndexToBreakAt, which is an
-                    // index taken before the replacement changed the string length.
+                    // position. Later segments are searched from the end of the translated name.
                     fullClassName = fullClassName.Replace(
                             nameToReplace, translatedFullName);
+                    secondIndexToBreakAt = firstIndexToBreakAt + translatedFullName.Length;
                     if (secondIndexToBreakAt >= fullClassName.Length)
                     {
                         break;

@@ -33,6 +33,9 @@ namespace Portability.Tests
 			Assert.NotEqual(first, other);
 			Assert.True(first.IsAuthenticated());
 			Assert.False(CreatePrincipal("", "Ann").IsAuthenticated());
+			SpcfPrincipal anonymous = CreatePrincipal(null, null);
+			Assert.Equal(CreatePrincipal(null, null), anonymous);
+			Assert.NotEqual(anonymous, first);
 
 			Assert.Equal("corp", first.CurrentRealm.RealmId);
 			Assert.Equal("system", first.Roles.GetItem(0).RoleType);

@@ -54,22 +54,22 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Security
 
                 bool thisIdIsNotNull = Id != null;
                 bool principleIdIsNotNull = principle.Id != null;
-                // A null Id on either side makes the principals unequal, even when both are null.
-                bool idStringMatches = thisIdIsNotNull && principleIdIsNotNull &&
-                    Id.Equals(principle.Id);
+                // Two null Ids match; a null Id on one side only does not.
+                bool idStringMatches = thisIdIsNotNull ? principleIdIsNotNull &&
+                    Id.Equals(principle.Id) : !principleIdIsNotNull;
 
                 // Only the current realm's RealmId is compared, not the whole realm.
                 bool thisRealmIdIsNotNull = CurrentRealm.RealmId != null;
                 bool principleRealmIdIsNotNull = principle.CurrentRealm.RealmId != null;
-                bool realmIdStringMatches = thisRealmIdIsNotNull &&
+                bool realmIdStringMatches = thisRealmIdIsNotNull ?
                     principleRealmIdIsNotNull &&
-                    CurrentRealm.RealmId.Equals(principle.CurrentRealm.RealmId);
+                    CurrentRealm.RealmId.Equals(principle.CurrentRealm.RealmId) : !principleRealmIdIsNotNull;
 
                 bool thisNameIsNotNull = Name != null;
                 bool principleNameIsNotNull = principle.Name != null;
-                bool nameStringMatches = thisNameIsNotNull &&
+                bool nameStringMatches = thisNameIsNotNull ?
                     principleNameIsNotNull &&
-                    Name.Equals(principle.Name);
+                    Name.Equals(principle.Name) : !principleNameIsNotNull;
 
                 bool rolesMatch = Roles.Equals(principle.Roles);
 

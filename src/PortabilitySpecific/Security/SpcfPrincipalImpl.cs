@@ -52,24 +52,14 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Security
             {
                 SpcfPrincipalImpl principle = (SpcfPrincipalImpl)o;
 
-                bool thisIdIsNotNull = Id != null;
-                bool principleIdIsNotNull = principle.Id != null;
                 // Two null Ids match; a null Id on one side only does not.
-                bool idStringMatches = thisIdIsNotNull ? principleIdIsNotNull &&
-                    Id.Equals(principle.Id) : !principleIdIsNotNull;
+                bool idStringMatches = string.Equals(Id, principle.Id);
 
                 // Only the current realm's RealmId is compared, not the whole realm.
-                bool thisRealmIdIsNotNull = CurrentRealm.RealmId != null;
-                bool principleRealmIdIsNotNull = principle.CurrentRealm.RealmId != null;
-                bool realmIdStringMatches = thisRealmIdIsNotNull ?
-                    principleRealmIdIsNotNull &&
-                    CurrentRealm.RealmId.Equals(principle.CurrentRealm.RealmId) : !principleRealmIdIsNotNull;
+                bool realmIdStringMatches = string.Equals(CurrentRealm.RealmId,
+                    principle.CurrentRealm.RealmId);
 
-                bool thisNameIsNotNull = Name != null;
-                bool principleNameIsNotNull = principle.Name != null;
-                bool nameStringMatches = thisNameIsNotNull ?
-                    principleNameIsNotNull &&
-                    Name.Equals(principle.Name) : !principleNameIsNotNull;
+                bool nameStringMatches = string.Equals(Name, principle.Name);
 
                 bool rolesMatch = Roles.Equals(principle.Roles);
 

@@ -9,6 +9,7 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
     using Intuit.Jalrato.Foundations.Portability.Collections;
     using Intuit.Jalrato.Foundations.Portability.Reflect;
     using Intuit.Jalrato.Foundations.Portability.Io;
+    using Intuit.Jalrato.Foundations.PortabilitySpecific.Io;
 
     [Serializable]
     public class SpcfClassImpl : SpcfClass
@@ -1796,13 +1797,8 @@ namespace Intuit.Jalrato.Foundations.PortabilitySpecific.Reflect
                 {
                     Stream sreader = assembly.GetManifestResourceStream(name);
                     SpcfStream writer = SpcfFile.OpenForBinaryWriting(targetPATH);
-                    byte[] buffer = new byte[4096];
-                    int count;
                     // Content is copied byte for byte, so line terminators and binary data stay.
-                    while ((count = sreader.Read(buffer, 0, buffer.Length)) > 0)
-                    {
-                        writer.Write(buffer, 0, count);
-                    }
+                    sreader.CopyTo(new SpcfNativeStream(writer));
 
                     writer.Flush();
                     writer.Close();
